@@ -1,14 +1,10 @@
 using System;
 
 using System.Linq;
-using Assets.Scripts.data;
-using Assets.Scripts.form;
-using Assets.Scripts.game.define;
 using UnityEngine;
 using java.lang;
 using java.util;
 using System.Text;
-using Assets.Scripts.loader;
 using bririlin.unity.form;
 using bririlin.unity.io;
 using bririlin.unity.ui;

@@ -1,11 +1,8 @@
-using common;
-using framework;
 using bririlin.unity.form;
 using java.lang;
 using main;
 using bririlin.unity;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace form
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
-using UnityEngine.UI;
 using main;
 using System.Security.Cryptography;
-using UnityEngine.SceneManagement;
 
 namespace form
 {

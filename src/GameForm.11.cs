@@ -1,5 +1,3 @@
-using ns;
-using Dialog;
 
 namespace form
 {
@@ -152,7 +150,7 @@ namespace form
 					GameForm.TTakasa[TX][TY] = 0;
 				}
 			}
-			if (TMode == 0 && this.TakasaSyuui(TX, TY) >= 9 && GameForm.TTakasa[TX][TY] / 20 <= 2)
+			if (TMode == 0 && TakasaSyuui(TX, TY) >= 9 && GameForm.TTakasa[TX][TY] / 20 <= 2)
 			{
 				GameForm.TTakasa[TX][TY] = (sbyte)((GameForm.TTakasa[TX][TY] / 20 + 1) * 20);
 				if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX][TY + 1] / 20)
@@ -246,11 +244,11 @@ namespace form
 				}
 				if (GameForm.TTakasa[TX][TY] / 20 <= GameForm.TTakasa[TX - 2][TY - 1] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX - 1][TY] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX - 1][TY - 1] / 20)
 				{
-					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY] / 20 && this.TakasaSyuui(TX - 1, TY) >= 9)
+					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY] / 20 && TakasaSyuui(TX - 1, TY) >= 9)
 					{
 						this.SimTakasa(TX - 1, TY, 0, 1);
 					}
-					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY - 1] / 20 && this.TakasaSyuui(TX - 1, TY - 1) >= 9)
+					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY - 1] / 20 && TakasaSyuui(TX - 1, TY - 1) >= 9)
 					{
 						this.SimTakasa(TX - 1, TY - 1, 0, 1);
 					}
@@ -261,11 +259,11 @@ namespace form
 				}
 				if (GameForm.TTakasa[TX][TY] / 20 <= GameForm.TTakasa[TX - 1][TY - 2] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX][TY - 1] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX - 1][TY - 1] / 20)
 				{
-					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX][TY - 1] / 20 && this.TakasaSyuui(TX, TY - 1) >= 9)
+					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX][TY - 1] / 20 && TakasaSyuui(TX, TY - 1) >= 9)
 					{
 						this.SimTakasa(TX, TY - 1, 0, 1);
 					}
-					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY - 1] / 20 && this.TakasaSyuui(TX - 1, TY - 1) >= 9)
+					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY - 1] / 20 && TakasaSyuui(TX - 1, TY - 1) >= 9)
 					{
 						this.SimTakasa(TX - 1, TY - 1, 0, 1);
 					}
@@ -276,11 +274,11 @@ namespace form
 				}
 				if (GameForm.TTakasa[TX][TY] / 20 <= GameForm.TTakasa[TX - 1][TY + 2] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX][TY + 1] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX - 1][TY + 1] / 20)
 				{
-					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX][TY + 1] / 20 && this.TakasaSyuui(TX, TY + 1) >= 9)
+					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX][TY + 1] / 20 && TakasaSyuui(TX, TY + 1) >= 9)
 					{
 						this.SimTakasa(TX, TY + 1, 0, 1);
 					}
-					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY + 1] / 20 && this.TakasaSyuui(TX - 1, TY + 1) >= 9)
+					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY + 1] / 20 && TakasaSyuui(TX - 1, TY + 1) >= 9)
 					{
 						this.SimTakasa(TX - 1, TY + 1, 0, 1);
 					}
@@ -291,11 +289,11 @@ namespace form
 				}
 				if (GameForm.TTakasa[TX][TY] / 20 <= GameForm.TTakasa[TX + 1][TY + 2] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX][TY + 1] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX + 1][TY + 1] / 20)
 				{
-					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX][TY + 1] / 20 && this.TakasaSyuui(TX, TY + 1) >= 9)
+					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX][TY + 1] / 20 && TakasaSyuui(TX, TY + 1) >= 9)
 					{
 						this.SimTakasa(TX, TY + 1, 0, 1);
 					}
-					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY + 1] / 20 && this.TakasaSyuui(TX + 1, TY + 1) >= 9)
+					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY + 1] / 20 && TakasaSyuui(TX + 1, TY + 1) >= 9)
 					{
 						this.SimTakasa(TX + 1, TY + 1, 0, 1);
 					}
@@ -306,11 +304,11 @@ namespace form
 				}
 				if (GameForm.TTakasa[TX][TY] / 20 <= GameForm.TTakasa[TX + 2][TY + 1] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX + 1][TY] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX + 1][TY + 1] / 20)
 				{
-					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY] / 20 && this.TakasaSyuui(TX + 1, TY) >= 9)
+					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY] / 20 && TakasaSyuui(TX + 1, TY) >= 9)
 					{
 						this.SimTakasa(TX + 1, TY, 0, 1);
 					}
-					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY + 1] / 20 && this.TakasaSyuui(TX + 1, TY + 1) >= 9)
+					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY + 1] / 20 && TakasaSyuui(TX + 1, TY + 1) >= 9)
 					{
 						this.SimTakasa(TX + 1, TY + 1, 0, 1);
 					}
@@ -321,11 +319,11 @@ namespace form
 				}
 				if (GameForm.TTakasa[TX][TY] / 20 <= GameForm.TTakasa[TX + 2][TY - 1] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX + 1][TY] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX + 1][TY - 1] / 20)
 				{
-					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY] / 20 && this.TakasaSyuui(TX + 1, TY) >= 9)
+					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY] / 20 && TakasaSyuui(TX + 1, TY) >= 9)
 					{
 						this.SimTakasa(TX + 1, TY, 0, 1);
 					}
-					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY - 1] / 20 && this.TakasaSyuui(TX + 1, TY - 1) >= 9)
+					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY - 1] / 20 && TakasaSyuui(TX + 1, TY - 1) >= 9)
 					{
 						this.SimTakasa(TX + 1, TY - 1, 0, 1);
 					}
@@ -336,11 +334,11 @@ namespace form
 				}
 				if (GameForm.TTakasa[TX][TY] / 20 <= GameForm.TTakasa[TX + 1][TY - 2] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX][TY - 1] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX + 1][TY - 1] / 20)
 				{
-					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX][TY - 1] / 20 && this.TakasaSyuui(TX, TY - 1) >= 9)
+					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX][TY - 1] / 20 && TakasaSyuui(TX, TY - 1) >= 9)
 					{
 						this.SimTakasa(TX, TY - 1, 0, 1);
 					}
-					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY - 1] / 20 && this.TakasaSyuui(TX + 1, TY - 1) >= 9)
+					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY - 1] / 20 && TakasaSyuui(TX + 1, TY - 1) >= 9)
 					{
 						this.SimTakasa(TX + 1, TY - 1, 0, 1);
 					}
@@ -351,11 +349,11 @@ namespace form
 				}
 				if (GameForm.TTakasa[TX][TY] / 20 <= GameForm.TTakasa[TX - 2][TY + 1] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX - 1][TY] / 20 && GameForm.TTakasa[TX][TY] / 20 != GameForm.TTakasa[TX - 1][TY + 1] / 20)
 				{
-					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY] / 20 && this.TakasaSyuui(TX - 1, TY) >= 9)
+					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY] / 20 && TakasaSyuui(TX - 1, TY) >= 9)
 					{
 						this.SimTakasa(TX - 1, TY, 0, 1);
 					}
-					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY + 1] / 20 && this.TakasaSyuui(TX - 1, TY + 1) >= 9)
+					else if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY + 1] / 20 && TakasaSyuui(TX - 1, TY + 1) >= 9)
 					{
 						this.SimTakasa(TX - 1, TY + 1, 0, 1);
 					}
@@ -366,7 +364,7 @@ namespace form
 				}
 				if (GameForm.TTakasa[TX][TY] / 20 <= GameForm.TTakasa[TX + 2][TY - 2] / 20 && !(GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX][TY - 1] / 20 && GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX + 1][TY - 2] / 20) && !(GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX + 1][TY] / 20 && GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX + 2][TY - 1] / 20) && GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY - 1] / 20)
 				{
-					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY - 1] / 20 && this.TakasaSyuui(TX + 1, TY - 1) >= 9)
+					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY - 1] / 20 && TakasaSyuui(TX + 1, TY - 1) >= 9)
 					{
 						this.SimTakasa(TX + 1, TY - 1, 0, 1);
 					}
@@ -377,7 +375,7 @@ namespace form
 				}
 				if (GameForm.TTakasa[TX][TY] / 20 <= GameForm.TTakasa[TX - 2][TY + 2] / 20 && !(GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX - 1][TY] / 20 && GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX - 2][TY + 1] / 20) && !(GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX][TY + 1] / 20 && GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX - 1][TY + 2] / 20) && GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY + 1] / 20)
 				{
-					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY + 1] / 20 && this.TakasaSyuui(TX - 1, TY + 1) >= 9)
+					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY + 1] / 20 && TakasaSyuui(TX - 1, TY + 1) >= 9)
 					{
 						this.SimTakasa(TX - 1, TY + 1, 0, 1);
 					}
@@ -388,7 +386,7 @@ namespace form
 				}
 				if (GameForm.TTakasa[TX][TY] / 20 <= GameForm.TTakasa[TX + 2][TY + 2] / 20 && !(GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX + 1][TY] / 20 && GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX + 2][TY + 1] / 20) && !(GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX][TY + 1] / 20 && GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX + 1][TY + 2] / 20) && GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY + 1] / 20)
 				{
-					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY + 1] / 20 && this.TakasaSyuui(TX + 1, TY + 1) >= 9)
+					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX + 1][TY + 1] / 20 && TakasaSyuui(TX + 1, TY + 1) >= 9)
 					{
 						this.SimTakasa(TX + 1, TY + 1, 0, 1);
 					}
@@ -399,7 +397,7 @@ namespace form
 				}
 				if (GameForm.TTakasa[TX][TY] / 20 <= GameForm.TTakasa[TX - 2][TY - 2] / 20 && !(GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX - 1][TY] / 20 && GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX - 2][TY - 1] / 20) && !(GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX][TY - 1] / 20 && GameForm.TTakasa[TX][TY] / 20 == GameForm.TTakasa[TX - 1][TY - 2] / 20) && GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY - 1] / 20)
 				{
-					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY - 1] / 20 && this.TakasaSyuui(TX - 1, TY - 1) >= 9)
+					if (GameForm.TTakasa[TX][TY] / 20 > GameForm.TTakasa[TX - 1][TY - 1] / 20 && TakasaSyuui(TX - 1, TY - 1) >= 9)
 					{
 						this.SimTakasa(TX - 1, TY - 1, 0, 1);
 					}
@@ -423,7 +421,7 @@ namespace form
 			{
 				for (int j2 = -2; j2 <= 2; j2++)
 				{
-					this.SimFence(TX + k, TY + j2, 0, 0);
+					SimFence(TX + k, TY + j2, 0, 0);
 				}
 			}
 		}

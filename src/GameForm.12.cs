@@ -6,24 +6,19 @@ namespace form {
     /// <summary>
     ///    ふきだしのゴウカクの種類
     /// </summary>
-    public const int FUKITYPE_TITLE_GOUKAU = 10;
 
     /// <summary>
     ///    ピンチ背景の拡大縮小の値
     /// </summary >
-    public const int PINCH_SACLE_PADDING = 40;
     /// <summary>
     ///      ワークの数
     /// </summary >
-    internal static int ObjecMax;
     /// <summary>
     ///      ワークの再描画
     /// </summary >
-    internal static int ObjecRefresh;
     /// <summary>
     ///      ワークの空き場所
     /// </summary >
-    internal static int ObjecIndex;
     /// <summary>
     ///      建築物
     /// </summary >

@@ -2,9 +2,6 @@ namespace form
 {
 	using System;
 
-	using MyFormBase = basex.MyFormBase;
-	using NativeFont = basex.NativeFont;
-	using NativeGraphics = basex.NativeGraphics;
 	using java.lang;
 	using JTool = java.util.JTool;
 	using bririlin.unity.ui;
@@ -20,7 +17,7 @@ namespace form
 		// 移動，移動処理
 		//
 		// **************************************************
-		public int MapCheck(int x, int y, int x2, int y2, int TMode, int TDirect, int TGoal)
+		public int MapCheck(int x, int y, int x2, int y2, int TMode, int TDirect, int TGoal = 0)
 		{
 			int tTouka = 0;
 			if (MapIndex[x][y] == 0)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.clr;
 
 namespace form
 {

@@ -1,11 +1,4 @@
 using UnityEngine;
-using UnityEngine.Networking;
-using UnityEngine.UI;
-using UnityEngine.SceneManagement;
-using ioskeyevent;
-using Assets.Scripts.commons.commons;
-using Assets.Scripts.commons.savedata;
-using Assets.Scripts.commons.systemcall;
 
 namespace form
 {

@@ -1,9 +1,5 @@
 using UnityEngine;
-using UnityEngine.UI;
 using System.Runtime.CompilerServices;
-using con;
-using base_;
-using menu;
 
 
 namespace form

@@ -1,18 +1,9 @@
 using System;
-using bririlin.unity.audio;
-using bririlin.unity.face;
-using bririlin.unity.face3d;
 using bririlin.unity.math;
 using bririlin.unity.surface;
 using bririlin.unity.util;
-using bririlin.unity.event2d;
-using bririlin.unity.image2d;
-using bririlin.unity.m3d4.model;
-using bririlin.unity.actor;
 using bririlin.unity.m3d4.util3d;
 using bririlin.unity.m3d4;
-using bririlin.unity.paint;
-using bririlin.unity.input;
 
 namespace form
 {

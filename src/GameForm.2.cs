@@ -94,7 +94,7 @@ namespace form
             {
             }
 
-            this.SoftKeyChange();
+            SoftKeyChange();
             base.SetSoftLabel(SoftLabelTemp1, SoftLabelTemp2, null, null);
             this.canvas_.UpdateSoftLabel();
 
@@ -234,11 +234,11 @@ namespace form
                             }
                             if (index >= 0)
                             {
-                                if (this.MapSame(num - 1, num2, 1, MapData[num][num2]) != 1)
+                                if (MapSame(num - 1, num2, 1, MapData[num][num2]) != 1)
                                 {
-                                    if (this.MapSame(num, num2 - 1, 1, MapData[num][num2]) == 1)
+                                    if (MapSame(num, num2 - 1, 1, MapData[num][num2]) == 1)
                                     {
-                                        if (this.MapSame(num - 1, num2 - 1, 1, MapData[num][num2]) == 1)
+                                        if (MapSame(num - 1, num2 - 1, 1, MapData[num][num2]) == 1)
                                         {
                                             g2.DrawImage(imgFloorEdge, (float)x, (float)(y - ((MapTakasa[num][num2] / 20) * 15)), 0, 0x24 * index, 0x22, 0x12);
                                         }
@@ -252,11 +252,11 @@ namespace form
                                         g2.DrawImage(imgFloorEdge, (float)x, (float)(y - ((MapTakasa[num][num2] / 20) * 15)), 0, 0x24 * index, 30, 0x12);
                                     }
                                 }
-                                if (this.MapSame(num, num2 - 1, 1, MapData[num][num2]) != 1)
+                                if (MapSame(num, num2 - 1, 1, MapData[num][num2]) != 1)
                                 {
-                                    if (this.MapSame(num - 1, num2, 1, MapData[num][num2]) == 1)
+                                    if (MapSame(num - 1, num2, 1, MapData[num][num2]) == 1)
                                     {
-                                        if (this.MapSame(num - 1, num2 - 1, 1, MapData[num][num2]) == 1)
+                                        if (MapSame(num - 1, num2 - 1, 1, MapData[num][num2]) == 1)
                                         {
                                             g2.DrawImage(imgFloorEdge, (float)(x + 0x1a), (float)(y - ((MapTakasa[num][num2] / 20) * 15)), 0x2a, 0x24 * index, 0x22, 0x12);
                                         }
@@ -270,7 +270,7 @@ namespace form
                                         g2.DrawImage(imgFloorEdge, (float)(x + 0x1e), (float)(y - ((MapTakasa[num][num2] / 20) * 15)), 0x2e, 0x24 * index, 30, 0x12);
                                     }
                                 }
-                                if (this.MapSame(num + 1, num2, 1, MapData[num][num2]) != 1)
+                                if (MapSame(num + 1, num2, 1, MapData[num][num2]) != 1)
                                 {
                                     if ((MapIndex[num][num2 + 1] == 1) && ((MapData[num][num2 + 1] / 20) == (MapData[num][num2] / 20)))
                                     {
@@ -281,7 +281,7 @@ namespace form
                                         g2.DrawImage(imgFloorEdge, (float)(x + 0x1c), (float)((y - ((MapTakasa[num][num2] / 20) * 15)) + 13), 0x2c, (0x24 * index) + 20, 0x20, 0x10);
                                     }
                                 }
-                                if (this.MapSame(num, num2 + 1, 1, MapData[num][num2]) != 1)
+                                if (MapSame(num, num2 + 1, 1, MapData[num][num2]) != 1)
                                 {
                                     if ((MapIndex[num + 1][num2] == 1) && ((MapData[num + 1][num2] / 20) == (MapData[num][num2] / 20)))
                                     {
@@ -292,19 +292,19 @@ namespace form
                                         g2.DrawImage(imgFloorEdge, (float)x, (float)((y - ((MapTakasa[num][num2] / 20) * 15)) + 13), 0, (0x24 * index) + 20, 0x20, 0x10);
                                     }
                                 }
-                                if (((this.MapSame(num - 1, num2, 1, MapData[num][num2]) == 1) && (this.MapSame(num, num2 - 1, 1, MapData[num][num2]) == 1)) && (this.MapSame(num - 1, num2 - 1, 1, MapData[num][num2]) == 0))
+                                if (((MapSame(num - 1, num2, 1, MapData[num][num2]) == 1) && (MapSame(num, num2 - 1, 1, MapData[num][num2]) == 1)) && (MapSame(num - 1, num2 - 1, 1, MapData[num][num2]) == 0))
                                 {
                                     g2.DrawImage(imgFloorEdge, (float)(x + 0x16), (float)(y - ((MapTakasa[num][num2] / 20) * 15)), 0x4c, 0x24 * index, 0x10, 7);
                                 }
-                                if (((this.MapSame(num + 1, num2, 1, MapData[num][num2]) == 1) && (this.MapSame(num, num2 + 1, 1, MapData[num][num2]) == 1)) && (this.MapSame(num + 1, num2 + 1, 1, MapData[num][num2]) == 0))
+                                if (((MapSame(num + 1, num2, 1, MapData[num][num2]) == 1) && (MapSame(num, num2 + 1, 1, MapData[num][num2]) == 1)) && (MapSame(num + 1, num2 + 1, 1, MapData[num][num2]) == 0))
                                 {
                                     g2.DrawImage(imgFloorEdge, (float)(x + 0x1c), (float)((y - ((MapTakasa[num][num2] / 20) * 15)) + 27), 0x52, (0x24 * index) + 20, 4, 2);
                                 }
-                                if (((this.MapSame(num - 1, num2, 1, MapData[num][num2]) == 1) && (this.MapSame(num, num2 + 1, 1, MapData[num][num2]) == 1)) && (this.MapSame(num - 1, num2 + 1, 1, MapData[num][num2]) == 0))
+                                if (((MapSame(num - 1, num2, 1, MapData[num][num2]) == 1) && (MapSame(num, num2 + 1, 1, MapData[num][num2]) == 1)) && (MapSame(num - 1, num2 + 1, 1, MapData[num][num2]) == 0))
                                 {
                                     g2.DrawImage(imgFloorEdge, (float)x, (float)((y - ((MapTakasa[num][num2] / 20) * 15)) + 13), 0x4f, (0x24 * index) + 8, 4, 5);
                                 }
-                                if (((this.MapSame(num + 1, num2, 1, MapData[num][num2]) == 1) && (this.MapSame(num, num2 - 1, 1, MapData[num][num2]) == 1)) && (this.MapSame(num + 1, num2 - 1, 1, MapData[num][num2]) == 0))
+                                if (((MapSame(num + 1, num2, 1, MapData[num][num2]) == 1) && (MapSame(num, num2 - 1, 1, MapData[num][num2]) == 1)) && (MapSame(num + 1, num2 - 1, 1, MapData[num][num2]) == 0))
                                 {
                                     g2.DrawImage(imgFloorEdge, (float)((x + 0x32) + 6), (float)((y - ((MapTakasa[num][num2] / 20) * 15)) + 13), 0x55, (0x24 * index) + 14, 4, 5);
                                 }

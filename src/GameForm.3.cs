@@ -1,22 +1,7 @@
 using System;
 using bririlin;
-using bririlin.app.mover;
-using bririlin.app.rsc;
-using bririlin.app.Form;
-using bririlin.app.data;
-using bririlin.app;
-using bririlin.app.sp;
-using bririlin.unity.ui.app;
-using bririlin.unity.app;
-using bririlin.def.app;
 using bririlin.unity.ui;
-using bririlin.graphics;
 using bririlin.common.cfg;
-using nkloader.form.game;
-using nkloader.jwc;
-using bririlin.common.img.squeeze;
-using bririlin.common.snd.squeeze;
-using bririlin.rms;
 using bririlin.unity;
 using bririlin.unity.graphics;
 

@@ -1,15 +1,11 @@
 using bririlin;
 using System.IO;
 using main;
-using main.card;
-using main.model;
 using surface;
-using furniture;
 using bririlin.unity;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using bririlin.unity.graphics;
-using bririlin.unity.tools;
 
 namespace form
 {

@@ -6,8 +6,6 @@ using bririlin.common;
 using bririlin.common.cfg;
 using bririlin.unity.ui;
 using bririlin.unity.util;
-using bririlin.unity.utilFront;
-using bririlin.unity.snd;
 
 namespace form
 {

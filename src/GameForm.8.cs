@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace form {
     public partial class GameForm : MyFormBase {

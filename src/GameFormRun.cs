@@ -1,6 +1,5 @@
 namespace form
 {
-    using app;
 
     public partial class GameForm : MyFormBase
     {
@@ -14,166 +13,166 @@ namespace form
             int foundFront = 0;
             int cellX = 0;
             int cellY = 0;
-            this.JobPointMax = new int[this.JobMem];
-            for(human = 0; human < this.HumanMax; human++)
+            JobPointMax = new int[JobMem];
+            for(human = 0; human < HumanMax; human++)
             {
-                this.DebugCode = 900;
-                if(this.HumanEnabled[human] > 0)
+                DebugCode = 900;
+                if(HumanEnabled[human] > 0)
                 {
-                    this.DebugCode = 905;
+                    DebugCode = 905;
                     int moved = 0;
                     int currentBill = -2;
-                    this.DebugCode = 906;
-                    if(this.MapIndex[(int)this.HumanX[human] / 600][(int)this.HumanY[human] / 600] == 3)
+                    DebugCode = 906;
+                    if(MapIndex[(int)HumanX[human] / 600][(int)HumanY[human] / 600] == 3)
                     {
-                        this.DebugCode = 907;
-                        currentBill = (int)this.MapData[(int)this.HumanX[human] / 600][(int)this.HumanY[human] / 600];
+                        DebugCode = 907;
+                        currentBill = (int)MapData[(int)HumanX[human] / 600][(int)HumanY[human] / 600];
                     }
-                    this.DebugCode = 90700;
-                    if((int)this.HumanZenkaiPointX[human] != (int)this.HumanX[human] / 600 ||
-                       (int)this.HumanZenkaiPointY[human] != (int)this.HumanY[human] / 600)
+                    DebugCode = 90700;
+                    if((int)HumanZenkaiPointX[human] != (int)HumanX[human] / 600 ||
+                       (int)HumanZenkaiPointY[human] != (int)HumanY[human] / 600)
                     {
-                        this.DebugCode = 90702;
-                        this.HumanZenkaiPointX[human] = (short)(this.HumanX[human] / 600);
-                        this.HumanZenkaiPointY[human] = (short)(this.HumanY[human] / 600);
-                        if((int)this.HumanX[human] / 600 >= 2 && (int)this.HumanY[human] / 600 >= 2 &&
-                           (int)this.HumanX[human] / 600 < this.MapMaxX - 2 &&
-                           (int)this.HumanY[human] / 600 < this.MapMaxY - 2)
+                        DebugCode = 90702;
+                        HumanZenkaiPointX[human] = (short)(HumanX[human] / 600);
+                        HumanZenkaiPointY[human] = (short)(HumanY[human] / 600);
+                        if((int)HumanX[human] / 600 >= 2 && (int)HumanY[human] / 600 >= 2 &&
+                           (int)HumanX[human] / 600 < MapMaxX - 2 &&
+                           (int)HumanY[human] / 600 < MapMaxY - 2)
                         {
-                            this.DebugCode = 90704;
-                            if(this.MapIndex[(int)this.HumanX[human] / 600][(int)this.HumanY[human] / 600] == 1)
+                            DebugCode = 90704;
+                            if(MapIndex[(int)HumanX[human] / 600][(int)HumanY[human] / 600] == 1)
                             {
                                 for(int around = 0; around < 9; around++)
                                 {
-                                    cellX = (int)this.HumanX[human] / 600 + this.AroundX[around];
-                                    cellY = (int)this.HumanY[human] / 600 + this.AroundY[around];
-                                    this.DebugCode = 90706;
-                                    if(this.MapIndex[cellX][cellY] == 3)
+                                    cellX = (int)HumanX[human] / 600 + AroundX[around];
+                                    cellY = (int)HumanY[human] / 600 + AroundY[around];
+                                    DebugCode = 90706;
+                                    if(MapIndex[cellX][cellY] == 3)
                                     {
-                                        int bill = (int)this.MapData[cellX][cellY];
-                                        if(this.KentikuMode[(int)this.BillKentiku[bill]] == 5)
+                                        int bill = (int)MapData[cellX][cellY];
+                                        if(KentikuMode[(int)BillKentiku[bill]] == 5)
                                         {
-                                            this.DebugCode = 90708;
-                                            this.BillRaikyaku[bill]++;
-                                            if(this.BillRaikyaku[bill] % 50 == 0)
+                                            DebugCode = 90708;
+                                            BillRaikyaku[bill]++;
+                                            if(BillRaikyaku[bill] % 50 == 0)
                                             {
-                                                this.DebugCode = 90710;
-                                                this.TListMax = 0;
+                                                DebugCode = 90710;
+                                                TListMax = 0;
                                                 for(index = 0; index < 4; index++)
                                                 {
-                                                    if(this.KentikuKenkyu[(int)this.BillKentiku[bill]][index][0] > 0)
+                                                    if(KentikuKenkyu[(int)BillKentiku[bill]][index][0] > 0)
                                                     {
-                                                        this.TList[this.TListMax++] = index;
+                                                        TList[TListMax++] = index;
                                                     }
                                                 }
-                                                this.DebugCode = 90712;
-                                                if(this.TListMax > 0)
+                                                DebugCode = 90712;
+                                                if(TListMax > 0)
                                                 {
-                                                    int kind = this.TList[this.Rndm(this.TListMax)];
-                                                    int amount = this.KentikuKenkyu[(int)this.BillKentiku[bill]]
+                                                    int kind = TList[Rndm(TListMax)];
+                                                    int amount = KentikuKenkyu[(int)BillKentiku[bill]]
                                                         [kind][0];
-                                                    if(this.KenkyuPoint[kind] < this.KenkyuPointMax[kind])
+                                                    if(KenkyuPoint[kind] < KenkyuPointMax[kind])
                                                     {
-                                                        this.BalanceKenkyu(2, kind, amount);
-                                                        this.KenkyuPoint[kind] += amount;
-                                                        this.CallFuki(2, kind, amount, 50,
-                                                            (int)this.BillObjec[bill]);
+                                                        BalanceKenkyu(2, kind, amount);
+                                                        KenkyuPoint[kind] += amount;
+                                                        CallFuki(2, kind, amount, 50,
+                                                            (int)BillObjec[bill]);
                                                     }
                                                 }
                                             }
-                                            this.DebugCode = 90714;
+                                            DebugCode = 90714;
                                         }
                                     }
                                 }
                             }
                         }
                     }
-                    this.DebugCode = 908;
-                    if((int)this.ZyuminJobIndex[(int)this.HumanZyumin[human]] >= 0)
+                    DebugCode = 908;
+                    if((int)ZyuminJobIndex[(int)HumanZyumin[human]] >= 0)
                     {
-                        this.JobPointMax[
-                            (int)this.JobPoint[(int)this.ZyuminJobIndex[(int)this.HumanZyumin[human]]]]++;
+                        JobPointMax[
+                            (int)JobPoint[(int)ZyuminJobIndex[(int)HumanZyumin[human]]]]++;
                     }
-                    this.DebugCode = 909;
-                    if(this.HumanStop[human] > 0)
+                    DebugCode = 909;
+                    if(HumanStop[human] > 0)
                     {
-                        this.HumanStop[human]--;
+                        HumanStop[human]--;
                     }
-                    if(this.HumanMeetWait[human] > 0)
+                    if(HumanMeetWait[human] > 0)
                     {
-                        this.HumanMeetWait[human]--;
+                        HumanMeetWait[human]--;
                     }
                     this.SetChangeCar(human);
-                    this.DebugCode = 910;
-                    if(this.HumanMode[human] != 0 && this.HumanMode[human] != 6 &&
-                       this.HumanBill[human] >= 0)
+                    DebugCode = 910;
+                    if(HumanMode[human] != 0 && HumanMode[human] != 6 &&
+                       HumanBill[human] >= 0)
                     {
-                        if(this.BillEnabled[(int)this.HumanBill[human]] == 0 ||
-                           this.BillKouzi[(int)this.HumanBill[human]] != 0)
+                        if(BillEnabled[(int)HumanBill[human]] == 0 ||
+                           BillKouzi[(int)HumanBill[human]] != 0)
                         {
-                            this.HumanMode[human] = 0;
+                            HumanMode[human] = 0;
                         }
                     }
-                    if(this.HumanStop[human] == 0 && this.HumanChangeTime[human] == 0)
+                    if(HumanStop[human] == 0 && HumanChangeTime[human] == 0)
                     {
                         int targetBill = -1;
-                        this.DebugCode = 915;
-                        if(this.HumanHome[human] >= 0)
+                        DebugCode = 915;
+                        if(HumanHome[human] >= 0)
                         {
-                            if(this.HumanGyoretu[human] == -1 ||
-                               (this.HumanGyoretu[human] >= 0 &&
-                                (int)this.GyoretuHuman[(int)this.HumanGyoretu[human]][0] == human))
+                            if(HumanGyoretu[human] == -1 ||
+                               (HumanGyoretu[human] >= 0 &&
+                                (int)GyoretuHuman[(int)HumanGyoretu[human]][0] == human))
                             {
-                                if(this.HumanMode[human] == 0)
+                                if(HumanMode[human] == 0)
                                 {
-                                    if(currentBill != (int)this.HumanHome[human] ||
-                                       (currentBill == (int)this.HumanHome[human] &&
-                                        this.BillKouzi[(int)this.HumanHome[human]] == 0))
+                                    if(currentBill != (int)HumanHome[human] ||
+                                       (currentBill == (int)HumanHome[human] &&
+                                        BillKouzi[(int)HumanHome[human]] == 0))
                                     {
-                                        this.DebugCode = 723;
+                                        DebugCode = 723;
                                         int goalX = -1;
                                         int goalY = -1;
                                         int meetStarted = 0;
                                         int tryMeet = 0;
-                                        if(this.HumanGoMeet[human] == -1)
+                                        if(HumanGoMeet[human] == -1)
                                         {
-                                            if(this.Rndm(30) == 0)
+                                            if(Rndm(30) == 0)
                                             {
                                                 tryMeet = 1;
                                             }
-                                            if(this.TaikaiZikkoIndex >= 0 &&
-                                               this.TaikaiPoint[this.TaikaiZikkoIndex] == 2 &&
-                                               this.Rndm(4) == 0)
+                                            if(TaikaiZikkoIndex >= 0 &&
+                                               TaikaiPoint[TaikaiZikkoIndex] == 2 &&
+                                               Rndm(4) == 0)
                                             {
                                                 tryMeet = 1;
                                             }
-                                            if(this.HumanKigae[human] == 2)
+                                            if(HumanKigae[human] == 2)
                                             {
                                                 tryMeet = 1;
                                             }
                                         }
-                                        this.DebugCode = 724;
-                                        if(this.HumanGyoretu[human] >= 0 &&
-                                           (int)this.GyoretuHuman[(int)this.HumanGyoretu[human]][0] == human &&
+                                        DebugCode = 724;
+                                        if(HumanGyoretu[human] >= 0 &&
+                                           (int)GyoretuHuman[(int)HumanGyoretu[human]][0] == human &&
                                            tryMeet == 1)
                                         {
                                             tryMeet = 0;
                                         }
-                                        if(tryMeet == 1 && this.HumanMeetWait[human] == 0 &&
-                                           this.HumanHome[human] >= 0 &&
-                                           this.HumanNextBill[human] == -1 &&
-                                           currentBill == (int)this.HumanHome[human])
+                                        if(tryMeet == 1 && HumanMeetWait[human] == 0 &&
+                                           HumanHome[human] >= 0 &&
+                                           HumanNextBill[human] == -1 &&
+                                           currentBill == (int)HumanHome[human])
                                         {
-                                            this.DebugCode = 725;
+                                            DebugCode = 725;
                                             targetBill = -1;
                                             int meetCount = 0;
-                                            int[] meetCandidates = new int[this.BillEnabled.Length];
-                                            for(index = 0; index < this.BillMax; index++)
+                                            int[] meetCandidates = new int[BillEnabled.Length];
+                                            for(index = 0; index < BillMax; index++)
                                             {
-                                                if(this.BillEnabled[index] > 0 &&
-                                                   this.BillKouzi[index] == 0 &&
-                                                   this.BillMeet[index] == 0 &&
-                                                   this.KentikuMode[(int)this.BillKentiku[index]] == 4)
+                                                if(BillEnabled[index] > 0 &&
+                                                   BillKouzi[index] == 0 &&
+                                                   BillMeet[index] == 0 &&
+                                                   KentikuMode[(int)BillKentiku[index]] == 4)
                                                 {
                                                     meetCandidates[meetCount++] = index;
                                                 }
@@ -182,46 +181,46 @@ namespace form
                                             int meetY = 0;
                                             if(meetCount > 0)
                                             {
-                                                targetBill = meetCandidates[this.Rndm(meetCount)];
+                                                targetBill = meetCandidates[Rndm(meetCount)];
                                             }
-                                            this.MeetIndex = -1;
-                                            for(index = 0; index < this.MeetEnabled.Length; index++)
+                                            MeetIndex = -1;
+                                            for(index = 0; index < MeetEnabled.Length; index++)
                                             {
-                                                if(this.MeetEnabled[index] == 0)
+                                                if(MeetEnabled[index] == 0)
                                                 {
-                                                    this.MeetIndex = index;
+                                                    MeetIndex = index;
                                                     break;
                                                 }
                                             }
-                                            this.DebugCode = 726;
-                                            if(this.MeetIndex >= 0 && targetBill >= 0)
+                                            DebugCode = 726;
+                                            if(MeetIndex >= 0 && targetBill >= 0)
                                             {
-                                                int homeRoute = this.SerchRoad(human, this.BillPointX[targetBill],
-                                                    this.BillPointY[targetBill],
-                                                    this.BillPointX[(int)this.HumanHome[human]],
-                                                    this.BillPointY[(int)this.HumanHome[human]], 0, 0, 0);
-                                                int meetRoute = this.SerchRoad(human, (int)this.HumanX[human] / 600,
-                                                    (int)this.HumanY[human] / 600, this.BillPointX[targetBill],
-                                                    this.BillPointY[targetBill], 0, 0, 0);
+                                                int homeRoute = this.SerchRoad(human, BillPointX[targetBill],
+                                                    BillPointY[targetBill],
+                                                    BillPointX[(int)HumanHome[human]],
+                                                    BillPointY[(int)HumanHome[human]], 0, 0, 0);
+                                                int meetRoute = this.SerchRoad(human, (int)HumanX[human] / 600,
+                                                    (int)HumanY[human] / 600, BillPointX[targetBill],
+                                                    BillPointY[targetBill], 0, 0, 0);
                                                 if(homeRoute < 0 && this.HumanRoadMode(human) == 1)
                                                 {
-                                                    homeRoute = this.SerchRoad(human, this.BillPointX[targetBill],
-                                                        this.BillPointY[targetBill],
-                                                        this.BillPointX[(int)this.HumanHome[human]],
-                                                        this.BillPointY[(int)this.HumanHome[human]], 0, 0, 1);
+                                                    homeRoute = this.SerchRoad(human, BillPointX[targetBill],
+                                                        BillPointY[targetBill],
+                                                        BillPointX[(int)HumanHome[human]],
+                                                        BillPointY[(int)HumanHome[human]], 0, 0, 1);
                                                 }
                                                 if(meetRoute < 0 && this.HumanRoadMode(human) == 1)
                                                 {
-                                                    meetRoute = this.SerchRoad(human, (int)this.HumanX[human] / 600,
-                                                        (int)this.HumanY[human] / 600, this.BillPointX[targetBill],
-                                                        this.BillPointY[targetBill], 0, 0, 0);
+                                                    meetRoute = this.SerchRoad(human, (int)HumanX[human] / 600,
+                                                        (int)HumanY[human] / 600, BillPointX[targetBill],
+                                                        BillPointY[targetBill], 0, 0, 0);
                                                 }
                                                 if(homeRoute >= 0)
                                                 {
                                                     flag = 0;
-                                                    for(index = 0; index < this.CarMax; index++)
+                                                    for(index = 0; index < CarMax; index++)
                                                     {
-                                                        if(homeRoute <= this.SubHumanWalk(human, index))
+                                                        if(homeRoute <= SubHumanWalk(human, index))
                                                         {
                                                             flag = 1;
                                                         }
@@ -234,9 +233,9 @@ namespace form
                                                 if(meetRoute >= 0)
                                                 {
                                                     flag = 0;
-                                                    for(index = 0; index < this.CarMax; index++)
+                                                    for(index = 0; index < CarMax; index++)
                                                     {
-                                                        if(meetRoute <= this.SubHumanWalk(human, index))
+                                                        if(meetRoute <= SubHumanWalk(human, index))
                                                         {
                                                             flag = 1;
                                                         }
@@ -249,52 +248,52 @@ namespace form
                                                 int meetSize = 2;
                                                 if(meetRoute >= 0 && homeRoute >= 0)
                                                 {
-                                                    this.MeetHumanNow[this.MeetIndex] = 0;
+                                                    MeetHumanNow[MeetIndex] = 0;
                                                     for(index = 0;
-                                                        index < this.MeetHumanNowList[this.MeetIndex].Length;
+                                                        index < MeetHumanNowList[MeetIndex].Length;
                                                         index++)
                                                     {
-                                                        this.MeetHumanNowList[this.MeetIndex][index] = 0;
+                                                        MeetHumanNowList[MeetIndex][index] = 0;
                                                     }
-                                                    this.MeetHumanMax[this.MeetIndex] = 0;
+                                                    MeetHumanMax[MeetIndex] = 0;
                                                     for(index = 0;
-                                                        index < this.MeetHumanMaxList[this.MeetIndex].Length;
+                                                        index < MeetHumanMaxList[MeetIndex].Length;
                                                         index++)
                                                     {
-                                                        this.MeetHumanMaxList[this.MeetIndex][index] = 0;
+                                                        MeetHumanMaxList[MeetIndex][index] = 0;
                                                     }
-                                                    this.MeetHumanMaxList[this.MeetIndex]
-                                                            [this.MeetHumanMax[this.MeetIndex]++] =
+                                                    MeetHumanMaxList[MeetIndex]
+                                                            [MeetHumanMax[MeetIndex]++] =
                                                         (short)human;
-                                                    sbyte[] goMeet = new sbyte[this.HumanEnabled.Length];
-                                                    for(index = 0; index < this.HumanMax; index++)
+                                                    sbyte[] goMeet = new sbyte[HumanEnabled.Length];
+                                                    for(index = 0; index < HumanMax; index++)
                                                     {
-                                                        if(this.HumanEnabled[index] > 0)
+                                                        if(HumanEnabled[index] > 0)
                                                         {
                                                             goMeet[index] =
-                                                                (sbyte)this.HumanGoMeet[index];
+                                                                (sbyte)HumanGoMeet[index];
                                                         }
                                                     }
                                                     for(int round = 0; round < meetSize - 1; round++)
                                                     {
-                                                        this.MeetListMax = 0;
-                                                        for(index = 0; index < this.HumanMax; index++)
+                                                        MeetListMax = 0;
+                                                        for(index = 0; index < HumanMax; index++)
                                                         {
-                                                            if(this.HumanEnabled[index] > 0 &&
-                                                               this.HumanGoMeet[index] == -1)
+                                                            if(HumanEnabled[index] > 0 &&
+                                                               HumanGoMeet[index] == -1)
                                                             {
-                                                                if((this.HumanMode[index] == 0 &&
-                                                                    this.HumanNextBill[index] == -1) ||
-                                                                   (this.HumanMode[index] == 2 &&
-                                                                    (int)this.HumanHome[index] ==
-                                                                    (int)this.HumanBill[index]))
+                                                                if((HumanMode[index] == 0 &&
+                                                                    HumanNextBill[index] == -1) ||
+                                                                   (HumanMode[index] == 2 &&
+                                                                    (int)HumanHome[index] ==
+                                                                    (int)HumanBill[index]))
                                                                 {
-                                                                    if(this.HumanHome[index] >= 0)
+                                                                    if(HumanHome[index] >= 0)
                                                                     {
-                                                                        if(this.HumanGyoretu[index] == -1 ||
-                                                                           (this.HumanGyoretu[index] >= 0 &&
-                                                                            (int)this.GyoretuHuman
-                                                                                [(int)this.HumanGyoretu[index]]
+                                                                        if(HumanGyoretu[index] == -1 ||
+                                                                           (HumanGyoretu[index] >= 0 &&
+                                                                            (int)GyoretuHuman
+                                                                                [(int)HumanGyoretu[index]]
                                                                                 [0] == index))
                                                                         {
                                                                             if(index != human &&
@@ -304,8 +303,8 @@ namespace form
                                                                                 for(int count = 0; count < weight;
                                                                                     count++)
                                                                                 {
-                                                                                    this.MeetList[
-                                                                                            this.MeetListMax++] =
+                                                                                    MeetList[
+                                                                                            MeetListMax++] =
                                                                                         (short)index;
                                                                                 }
                                                                             }
@@ -314,49 +313,49 @@ namespace form
                                                                 }
                                                             }
                                                         }
-                                                        if(this.MeetListMax > 0)
+                                                        if(MeetListMax > 0)
                                                         {
                                                             int guest =
-                                                                this.MeetList[this.Rndm(this.MeetListMax)];
+                                                                MeetList[Rndm(MeetListMax)];
                                                             int guestHomeRoute = this.SerchRoad(guest,
-                                                                this.BillPointX[targetBill],
-                                                                this.BillPointY[targetBill],
-                                                                this.BillPointX[(int)this.HumanHome[guest]],
-                                                                this.BillPointY[(int)this.HumanHome[guest]],
+                                                                BillPointX[targetBill],
+                                                                BillPointY[targetBill],
+                                                                BillPointX[(int)HumanHome[guest]],
+                                                                BillPointY[(int)HumanHome[guest]],
                                                                 0, 0, 0);
                                                             int guestRoute = this.SerchRoad(guest,
-                                                                (int)this.HumanX[guest] / 600,
-                                                                (int)this.HumanY[guest] / 600,
-                                                                this.BillPointX[targetBill],
-                                                                this.BillPointY[targetBill], 0, 0, 0);
+                                                                (int)HumanX[guest] / 600,
+                                                                (int)HumanY[guest] / 600,
+                                                                BillPointX[targetBill],
+                                                                BillPointY[targetBill], 0, 0, 0);
                                                             if(guestHomeRoute < 0 &&
                                                                this.HumanRoadMode(guest) == 1)
                                                             {
                                                                 guestHomeRoute = this.SerchRoad(guest,
-                                                                    this.BillPointX[targetBill],
-                                                                    this.BillPointY[targetBill],
-                                                                    this.BillPointX[
-                                                                        (int)this.HumanHome[guest]],
-                                                                    this.BillPointY[
-                                                                        (int)this.HumanHome[guest]],
+                                                                    BillPointX[targetBill],
+                                                                    BillPointY[targetBill],
+                                                                    BillPointX[
+                                                                        (int)HumanHome[guest]],
+                                                                    BillPointY[
+                                                                        (int)HumanHome[guest]],
                                                                     0, 0, 1);
                                                             }
                                                             if(guestRoute < 0 &&
                                                                this.HumanRoadMode(guest) == 1)
                                                             {
                                                                 guestRoute = this.SerchRoad(guest,
-                                                                    (int)this.HumanX[guest] / 600,
-                                                                    (int)this.HumanY[guest] / 600,
-                                                                    this.BillPointX[targetBill],
-                                                                    this.BillPointY[targetBill], 0, 0, 1);
+                                                                    (int)HumanX[guest] / 600,
+                                                                    (int)HumanY[guest] / 600,
+                                                                    BillPointX[targetBill],
+                                                                    BillPointY[targetBill], 0, 0, 1);
                                                             }
                                                             if(guestHomeRoute >= 0)
                                                             {
                                                                 flag = 0;
-                                                                for(index = 0; index < this.CarMax; index++)
+                                                                for(index = 0; index < CarMax; index++)
                                                                 {
                                                                     if(guestHomeRoute <=
-                                                                       this.SubHumanWalk(guest, index))
+                                                                       SubHumanWalk(guest, index))
                                                                     {
                                                                         flag = 1;
                                                                     }
@@ -369,10 +368,10 @@ namespace form
                                                             if(guestRoute >= 0)
                                                             {
                                                                 flag = 0;
-                                                                for(index = 0; index < this.CarMax; index++)
+                                                                for(index = 0; index < CarMax; index++)
                                                                 {
                                                                     if(guestRoute <=
-                                                                       this.SubHumanWalk(guest, index))
+                                                                       SubHumanWalk(guest, index))
                                                                     {
                                                                         flag = 1;
                                                                     }
@@ -384,12 +383,12 @@ namespace form
                                                             }
                                                             if(guestRoute >= 0 && guestHomeRoute >= 0)
                                                             {
-                                                                goMeet[guest] = (sbyte)this.MeetIndex;
-                                                                this.MeetHumanMaxList[this.MeetIndex][
-                                                                        (int)this.MeetHumanMax[
-                                                                            this.MeetIndex]] =
+                                                                goMeet[guest] = (sbyte)MeetIndex;
+                                                                MeetHumanMaxList[MeetIndex][
+                                                                        (int)MeetHumanMax[
+                                                                            MeetIndex]] =
                                                                     (short)guest;
-                                                                this.MeetHumanMax[this.MeetIndex]++;
+                                                                MeetHumanMax[MeetIndex]++;
                                                             }
                                                             else
                                                             {
@@ -397,221 +396,221 @@ namespace form
                                                             }
                                                         }
                                                     }
-                                                    if(this.MeetHumanMax[this.MeetIndex] == meetSize)
+                                                    if(MeetHumanMax[MeetIndex] == meetSize)
                                                     {
-                                                        this.MeetEnabled[this.MeetIndex] = 1;
-                                                        this.MeetMode[this.MeetIndex] = 0;
-                                                        this.MeetTime[this.MeetIndex] = 0;
-                                                        this.MeetFirstTime[this.MeetIndex] = 0;
+                                                        MeetEnabled[MeetIndex] = 1;
+                                                        MeetMode[MeetIndex] = 0;
+                                                        MeetTime[MeetIndex] = 0;
+                                                        MeetFirstTime[MeetIndex] = 0;
                                                         for(index = 0;
                                                             index <
-                                                            (int)this.MeetHumanMax[this.MeetIndex];
+                                                            (int)MeetHumanMax[MeetIndex];
                                                             index++)
                                                         {
-                                                            this.HumanGoMeet[
-                                                                    (int)this.MeetHumanMaxList[
-                                                                        this.MeetIndex][index]] =
-                                                                (short)this.MeetIndex;
-                                                            this.HumanMeetHost[
-                                                                     (int)this.MeetHumanMaxList[
-                                                                         this.MeetIndex][index]] =
+                                                            HumanGoMeet[
+                                                                    (int)MeetHumanMaxList[
+                                                                        MeetIndex][index]] =
+                                                                (short)MeetIndex;
+                                                            HumanMeetHost[
+                                                                     (int)MeetHumanMaxList[
+                                                                         MeetIndex][index]] =
                                                                 (sbyte)(index + 1);
                                                         }
-                                                        this.MeetBill[this.MeetIndex] = targetBill;
-                                                        this.BillMeet[targetBill] = 1;
-                                                        this.MeetNextKigae[this.MeetIndex] = 0;
+                                                        MeetBill[MeetIndex] = targetBill;
+                                                        BillMeet[targetBill] = 1;
+                                                        MeetNextKigae[MeetIndex] = 0;
                                                         goalX = meetX;
                                                         goalY = meetY;
                                                         meetStarted = 1;
                                                     }
                                                     else
                                                     {
-                                                        this.HumanMeetWait[human] = 200;
+                                                        HumanMeetWait[human] = 200;
                                                         targetBill = -1;
                                                     }
                                                 }
                                                 else
                                                 {
                                                     targetBill = -1;
-                                                    this.HumanMeetWait[human] = 150;
+                                                    HumanMeetWait[human] = 150;
                                                 }
                                             }
                                             else
                                             {
                                                 targetBill = -1;
-                                                this.HumanMeetWait[human] = 150;
+                                                HumanMeetWait[human] = 150;
                                             }
                                         }
-                                        this.DebugCode = 727;
+                                        DebugCode = 727;
                                         int action = 0;
-                                        if(meetStarted == 0 && (int)this.HumanGoMeet[human] == -1)
+                                        if(meetStarted == 0 && (int)HumanGoMeet[human] == -1)
                                         {
-                                            this.DebugCode = 730;
+                                            DebugCode = 730;
                                             int chokin = 55;
-                                            chokin -= this.ZyuminParaNow(this.HumanZyumin[human], 2) / 7;
-                                            chokin -= this.ZyuminParaNow(this.HumanZyumin[human], 3) / 7;
+                                            chokin -= ZyuminParaNow(HumanZyumin[human], 2) / 7;
+                                            chokin -= ZyuminParaNow(HumanZyumin[human], 3) / 7;
                                             if(chokin < 35)
                                             {
                                                 chokin = 35;
                                             }
-                                            if(this.Rndm(chokin) == 0 ||
-                                               (int)this.HumanNextBill[human] >= 0)
+                                            if(Rndm(chokin) == 0 ||
+                                               (int)HumanNextBill[human] >= 0)
                                             {
                                                 action = 1;
-                                                if(this.Rndm(100) <
-                                                   this.ZyuminParaNow(this.HumanZyumin[human], 1) / 16 * 2 + 2 &&
-                                                   this.Rndm(3) <= 1)
+                                                if(Rndm(100) <
+                                                   ZyuminParaNow(HumanZyumin[human], 1) / 16 * 2 + 2 &&
+                                                   Rndm(3) <= 1)
                                                 {
                                                     action = 2;
                                                 }
-                                                if((int)this.HumanChokin[human] < FUKITYPE_TITLE_GOUKAU +
-                                                    this.ZyuminParaNow(this.HumanZyumin[human], 1) / 3 &&
-                                                   this.Rndm(3) <= 1)
+                                                if((int)HumanChokin[human] < FUKITYPE_TITLE_GOUKAU +
+                                                    ZyuminParaNow(HumanZyumin[human], 1) / 3 &&
+                                                   Rndm(3) <= 1)
                                                 {
                                                     action = 2;
                                                 }
-                                                if(this.TaikaiZikkoIndex >= 0 &&
-                                                   this.TaikaiPoint[this.TaikaiZikkoIndex] == 3 &&
-                                                   (int)this.HumanChokin[human] < FUKITYPE_TITLE_GOUKAU +
-                                                   this.ZyuminParaNow(this.HumanZyumin[human], 1) &&
-                                                   this.Rndm(3) <= 1)
+                                                if(TaikaiZikkoIndex >= 0 &&
+                                                   TaikaiPoint[TaikaiZikkoIndex] == 3 &&
+                                                   (int)HumanChokin[human] < FUKITYPE_TITLE_GOUKAU +
+                                                   ZyuminParaNow(HumanZyumin[human], 1) &&
+                                                   Rndm(3) <= 1)
                                                 {
                                                     action = 2;
                                                 }
-                                                if(this.TaikaiZikkoIndex >= 0 &&
-                                                   this.TaikaiPoint[this.TaikaiZikkoIndex] == 6)
+                                                if(TaikaiZikkoIndex >= 0 &&
+                                                   TaikaiPoint[TaikaiZikkoIndex] == 6)
                                                 {
                                                     action = 1;
                                                 }
                                             }
-                                            if(this.HumanGyoretu[human] >= 0 &&
-                                               (int)this.GyoretuHuman[(int)this.HumanGyoretu[human]][0] == human &&
+                                            if(HumanGyoretu[human] >= 0 &&
+                                               (int)GyoretuHuman[(int)HumanGyoretu[human]][0] == human &&
                                                action == 2)
                                             {
                                                 action = 1;
                                             }
-                                            if(this.HumanHome[human] != currentBill)
+                                            if(HumanHome[human] != currentBill)
                                             {
                                                 action = 3;
                                             }
-                                            this.DebugCode = 731;
+                                            DebugCode = 731;
                                             if(action >= 1)
                                             {
-                                                this.DebugCode = 732;
-                                                this.TListMax = 0;
-                                                for(index = 0; index < this.BillEnabled.Length; index++)
+                                                DebugCode = 732;
+                                                TListMax = 0;
+                                                for(index = 0; index < BillEnabled.Length; index++)
                                                 {
-                                                    if(this.BillEnabled[index] == 1 &&
-                                                       this.BillKouzi[index] == 0 && currentBill != index &&
-                                                       this.KentikuNukemiti[(int)this.BillKentiku[index]] ==
+                                                    if(BillEnabled[index] == 1 &&
+                                                       BillKouzi[index] == 0 && currentBill != index &&
+                                                       KentikuNukemiti[(int)BillKentiku[index]] ==
                                                        0)
                                                     {
-                                                        if(this.HumanNextBill[human] >= 0)
+                                                        if(HumanNextBill[human] >= 0)
                                                         {
-                                                            this.TListMax = 0;
-                                                            this.TList[this.TListMax++] =
-                                                                this.HumanNextBill[human];
-                                                            this.HumanNextBill[human] = -1;
+                                                            TListMax = 0;
+                                                            TList[TListMax++] =
+                                                                HumanNextBill[human];
+                                                            HumanNextBill[human] = -1;
                                                             break;
                                                         }
                                                         if(action == 1)
                                                         {
-                                                            if(this.KentikuMode[(int)this.BillKentiku[index]] == 2)
+                                                            if(KentikuMode[(int)BillKentiku[index]] == 2)
                                                             {
-                                                                this.TList[this.TListMax++] = index;
+                                                                TList[TListMax++] = index;
                                                             }
                                                         }
                                                         else if(action == 2)
                                                         {
-                                                            if(this.KentikuMode[(int)this.BillKentiku[index]] == 3)
+                                                            if(KentikuMode[(int)BillKentiku[index]] == 3)
                                                             {
-                                                                this.TList[this.TListMax++] = index;
+                                                                TList[TListMax++] = index;
                                                             }
                                                         }
                                                         else
                                                         {
                                                             if(action == 3)
                                                             {
-                                                                this.TListMax = 0;
-                                                                this.TList[this.TListMax++] =
-                                                                    (int)this.HumanHome[human];
+                                                                TListMax = 0;
+                                                                TList[TListMax++] =
+                                                                    (int)HumanHome[human];
                                                                 break;
                                                             }
                                                         }
                                                     }
                                                 }
-                                                if(this.TListMax > 0)
+                                                if(TListMax > 0)
                                                 {
-                                                    targetBill = this.TList[this.Rndm(this.TListMax)];
+                                                    targetBill = TList[Rndm(TListMax)];
                                                 }
-                                                if(this.HumanRoadCancel[human] >= 5)
+                                                if(HumanRoadCancel[human] >= 5)
                                                 {
-                                                    this.Print("何度もキャンセルなので強制送還");
-                                                    this.BackToHome(human);
+                                                    Print("何度もキャンセルなので強制送還");
+                                                    BackToHome(human);
                                                 }
                                             }
-                                            if(this.HumanGoTime[human] >= 3)
+                                            if(HumanGoTime[human] >= 3)
                                             {
-                                                targetBill = (int)this.HumanHome[human];
-                                                this.Print(string.Concat(new object[]
+                                                targetBill = (int)HumanHome[human];
+                                                Print(string.Concat(new object[]
                                                 {
-                                                    human, " ", this.ZyuminName[(int)this.HumanZyumin[human]],
+                                                    human, " ", ZyuminName[(int)HumanZyumin[human]],
                                                     " 3回制限でおうちに返す"
                                                 }));
                                             }
                                         }
-                                        this.DebugCode = 734;
-                                        if(this.HumanGoMeet[human] >= 0 && this.HumanMeetHost[human] >= 2)
+                                        DebugCode = 734;
+                                        if(HumanGoMeet[human] >= 0 && HumanMeetHost[human] >= 2)
                                         {
-                                            this.DebugCode = 73400;
-                                            if(this.HumanMode[human] == 0 || currentBill >= 0)
+                                            DebugCode = 73400;
+                                            if(HumanMode[human] == 0 || currentBill >= 0)
                                             {
-                                                this.DebugCode = 73402;
+                                                DebugCode = 73402;
                                                 targetBill =
-                                                    (int)this.MeetBill[(int)this.HumanGoMeet[human]];
+                                                    (int)MeetBill[(int)HumanGoMeet[human]];
                                             }
                                         }
-                                        this.DebugCode = 73406;
-                                        this.HumanTanka[human] = 0;
-                                        this.HumanBonus[human] = 0;
+                                        DebugCode = 73406;
+                                        HumanTanka[human] = 0;
+                                        HumanBonus[human] = 0;
                                         if(targetBill >= 0 &&
-                                           this.KentikuHanbai[(int)this.BillKentiku[targetBill]][0] > 0 &&
-                                           this.KentikuMode[(int)this.BillKentiku[targetBill]] != 3)
+                                           KentikuHanbai[(int)BillKentiku[targetBill]][0] > 0 &&
+                                           KentikuMode[(int)BillKentiku[targetBill]] != 3)
                                         {
-                                            this.DebugCode = 73410;
-                                            if(this.KentikuHanbai[(int)this.BillKentiku[targetBill]][0] <=
-                                               (int)this.HumanChokin[human])
+                                            DebugCode = 73410;
+                                            if(KentikuHanbai[(int)BillKentiku[targetBill]][0] <=
+                                               (int)HumanChokin[human])
                                             {
-                                                this.DebugCode = 73420;
+                                                DebugCode = 73420;
                                                 int price =
-                                                    this.KentikuHanbai[(int)this.BillKentiku[targetBill]][0] +
-                                                    this.Rndm(this.CallHanbai(targetBill) -
-                                                              this.KentikuHanbai[
-                                                                  (int)this.BillKentiku[targetBill]][0] + 1);
-                                                this.DebugCode = 73421;
-                                                if(price > (int)this.HumanChokin[human])
+                                                    KentikuHanbai[(int)BillKentiku[targetBill]][0] +
+                                                    Rndm(CallHanbai(targetBill) -
+                                                              KentikuHanbai[
+                                                                  (int)BillKentiku[targetBill]][0] + 1);
+                                                DebugCode = 73421;
+                                                if(price > (int)HumanChokin[human])
                                                 {
-                                                    this.DebugCode = 73422;
-                                                    price = (int)this.HumanChokin[human];
+                                                    DebugCode = 73422;
+                                                    price = (int)HumanChokin[human];
                                                 }
-                                                this.HumanTanka[human] = (short)price;
-                                                int roll = this.Rndm(FUKITYPE_TITLE_GOUKAU);
-                                                this.DebugCode = 73424;
-                                                if(this.TaikaiZikkoIndex >= 0 &&
-                                                   this.TaikaiPoint[this.TaikaiZikkoIndex] == 6)
+                                                HumanTanka[human] = (short)price;
+                                                int roll = Rndm(FUKITYPE_TITLE_GOUKAU);
+                                                DebugCode = 73424;
+                                                if(TaikaiZikkoIndex >= 0 &&
+                                                   TaikaiPoint[TaikaiZikkoIndex] == 6)
                                                 {
-                                                    this.DebugCode = 73426;
-                                                    roll = this.Rndm(4);
+                                                    DebugCode = 73426;
+                                                    roll = Rndm(4);
                                                 }
-                                                if(roll <= 0 && this.TimeDay >= 16)
+                                                if(roll <= 0 && TimeDay >= 16)
                                                 {
-                                                    this.HumanBonus[human] = 1;
-                                                    this.HumanTanka[human] = this.HumanChokin[human];
-                                                    if((int)this.HumanTanka[human] >
-                                                       this.CallHanbai(targetBill) * 4)
+                                                    HumanBonus[human] = 1;
+                                                    HumanTanka[human] = HumanChokin[human];
+                                                    if((int)HumanTanka[human] >
+                                                       CallHanbai(targetBill) * 4)
                                                     {
-                                                        this.HumanTanka[human] =
-                                                            (short)(this.CallHanbai(targetBill) * 4);
+                                                        HumanTanka[human] =
+                                                            (short)(CallHanbai(targetBill) * 4);
                                                     }
                                                 }
                                             }
@@ -620,63 +619,63 @@ namespace form
                                                 targetBill = -1;
                                             }
                                         }
-                                        this.DebugCode = 73440;
+                                        DebugCode = 73440;
                                         if(targetBill >= 0 &&
-                                           this.KentikuMode[(int)this.BillKentiku[targetBill]] == 3)
+                                           KentikuMode[(int)BillKentiku[targetBill]] == 3)
                                         {
-                                            this.DebugCode = 73441;
-                                            this.HumanTanka[human] =
-                                                this.JobKyuyo[(int)this.ZyuminJobIndex[
-                                                    (int)this.HumanZyumin[human]]];
-                                            int roll = this.Rndm(FUKITYPE_TITLE_GOUKAU);
-                                            if(this.TaikaiZikkoIndex >= 0 &&
-                                               this.TaikaiPoint[this.TaikaiZikkoIndex] == 7)
+                                            DebugCode = 73441;
+                                            HumanTanka[human] =
+                                                JobKyuyo[(int)ZyuminJobIndex[
+                                                    (int)HumanZyumin[human]]];
+                                            int roll = Rndm(FUKITYPE_TITLE_GOUKAU);
+                                            if(TaikaiZikkoIndex >= 0 &&
+                                               TaikaiPoint[TaikaiZikkoIndex] == 7)
                                             {
-                                                roll = this.Rndm(6);
+                                                roll = Rndm(6);
                                             }
-                                            if(roll <= 0 && this.TimeDay >= 21)
+                                            if(roll <= 0 && TimeDay >= 21)
                                             {
-                                                this.HumanBonus[human] = 1;
-                                                this.HumanTanka[human] =
-                                                    (short)(this.HumanTanka[human] * 2);
+                                                HumanBonus[human] = 1;
+                                                HumanTanka[human] =
+                                                    (short)(HumanTanka[human] * 2);
                                             }
                                         }
                                         if(targetBill >= 0)
                                         {
-                                            goalX = (int)this.BillPointX[targetBill];
-                                            goalY = (int)this.BillPointY[targetBill];
+                                            goalX = (int)BillPointX[targetBill];
+                                            goalY = (int)BillPointY[targetBill];
                                         }
-                                        this.DebugCode = 735;
-                                        this.DebugCode = 736;
+                                        DebugCode = 735;
+                                        DebugCode = 736;
                                         if(goalX >= 0 && goalY >= 0)
                                         {
-                                            this.DebugCode = 737;
-                                            if((int)this.HumanLastPX[human] == 0 &&
-                                               (int)this.HumanLastPY[human] == 0)
+                                            DebugCode = 737;
+                                            if((int)HumanLastPX[human] == 0 &&
+                                               (int)HumanLastPY[human] == 0)
                                             {
-                                                this.HumanLastPX[human] =
-                                                    (short)(int)this.HumanX[human];
-                                                this.HumanLastPY[human] =
-                                                    (short)(int)this.HumanY[human];
+                                                HumanLastPX[human] =
+                                                    (short)(int)HumanX[human];
+                                                HumanLastPY[human] =
+                                                    (short)(int)HumanY[human];
                                             }
-                                            this.DebugCode = 744;
+                                            DebugCode = 744;
                                             int route = this.SerchRoad(human,
-                                                (int)this.HumanLastPX[human] / 600,
-                                                (int)this.HumanLastPY[human] / 600, goalX, goalY, 1, 0, 0);
+                                                (int)HumanLastPX[human] / 600,
+                                                (int)HumanLastPY[human] / 600, goalX, goalY, 1, 0, 0);
                                             if(route >= 0)
                                             {
                                                 flag = 0;
-                                                for(index = 0; index < this.CarMax; index++)
+                                                for(index = 0; index < CarMax; index++)
                                                 {
-                                                    if(route <= this.SubHumanWalk(human, index))
+                                                    if(route <= SubHumanWalk(human, index))
                                                     {
                                                         flag = 1;
                                                     }
                                                 }
                                                 if(targetBill >= 0)
                                                 {
-                                                    if(this.HumanHome[human] == targetBill ||
-                                                       this.KentikuMode[(int)this.BillKentiku[targetBill]] ==
+                                                    if(HumanHome[human] == targetBill ||
+                                                       KentikuMode[(int)BillKentiku[targetBill]] ==
                                                        FUKITYPE_TITLE_GOUKAU)
                                                     {
                                                         flag = 1;
@@ -689,168 +688,168 @@ namespace form
                                             }
                                             if(route < 0)
                                             {
-                                                this.TListMax = 0;
-                                                for(index = 0; index < this.CarMax; index++)
+                                                TListMax = 0;
+                                                for(index = 0; index < CarMax; index++)
                                                 {
-                                                    if(this.SubHumanWalk(human, index) >= 999)
+                                                    if(SubHumanWalk(human, index) >= 999)
                                                     {
-                                                        this.TList[this.TListMax++] = index;
+                                                        TList[TListMax++] = index;
                                                     }
                                                 }
-                                                if(this.TListMax > 0)
+                                                if(TListMax > 0)
                                                 {
-                                                    route = this.SerchFly(human,
-                                                        (int)this.HumanLastPX[human] / 600,
-                                                        (int)this.HumanLastPY[human] / 600, goalX, goalY, 1, 0,
+                                                    route = SerchFly(human,
+                                                        (int)HumanLastPX[human] / 600,
+                                                        (int)HumanLastPY[human] / 600, goalX, goalY, 1, 0,
                                                         0);
-                                                    this.HumanCarYoyaku[human] =
-                                                        (sbyte)this.TList[this.Rndm(this.TListMax)];
+                                                    HumanCarYoyaku[human] =
+                                                        (sbyte)TList[Rndm(TListMax)];
                                                 }
                                             }
-                                            this.DebugCode = 745;
+                                            DebugCode = 745;
                                             if(route >= 0)
                                             {
-                                                this.DebugCode = 740;
-                                                this.CallHumanNarabuUp(human);
-                                                this.HumanRoadCancel[human] = 0;
-                                                this.HumanWalkLong[human] = 0;
-                                                this.HumanGoalLong[human] = (short)route;
-                                                this.ObjecVisible[(int)this.HumanObjec[human]] = 1;
-                                                this.ObjecTakasa[(int)this.HumanObjec[human]] = 0;
-                                                this.HumanNarabuNon[human] = 0;
-                                                this.TListMax = 0;
-                                                for(index = 1; index < this.CarMax; index++)
+                                                DebugCode = 740;
+                                                CallHumanNarabuUp(human);
+                                                HumanRoadCancel[human] = 0;
+                                                HumanWalkLong[human] = 0;
+                                                HumanGoalLong[human] = (short)route;
+                                                ObjecVisible[(int)HumanObjec[human]] = 1;
+                                                ObjecTakasa[(int)HumanObjec[human]] = 0;
+                                                HumanNarabuNon[human] = 0;
+                                                TListMax = 0;
+                                                for(index = 1; index < CarMax; index++)
                                                 {
-                                                    if(this.HumanPMax[human] >= 3 &&
-                                                       this.HumanGoalLong[human] >= 4 &&
-                                                       (int)this.HumanGoalLong[human] <=
-                                                       this.SubHumanWalk(human, index))
+                                                    if(HumanPMax[human] >= 3 &&
+                                                       HumanGoalLong[human] >= 4 &&
+                                                       (int)HumanGoalLong[human] <=
+                                                       SubHumanWalk(human, index))
                                                     {
-                                                        this.TList[this.TListMax++] = index;
+                                                        TList[TListMax++] = index;
                                                     }
                                                 }
-                                                if(route > this.SubHumanWalk(human, 0) &&
-                                                   this.HumanCarYoyaku[human] == 0)
+                                                if(route > SubHumanWalk(human, 0) &&
+                                                   HumanCarYoyaku[human] == 0)
                                                 {
-                                                    if(this.TListMax > 0)
+                                                    if(TListMax > 0)
                                                     {
-                                                        this.HumanCarYoyaku[human] =
-                                                            (sbyte)this.TList[this.Rndm(this.TListMax)];
+                                                        HumanCarYoyaku[human] =
+                                                            (sbyte)TList[Rndm(TListMax)];
                                                     }
                                                     else
                                                     {
-                                                        this.Print("ﾁｪｯｸ-本来たどりつけない");
+                                                        Print("ﾁｪｯｸ-本来たどりつけない");
                                                     }
                                                 }
-                                                if((route >= 9 && this.TListMax > 0) &&
-                                                   this.HumanCarYoyaku[human] == 0)
+                                                if((route >= 9 && TListMax > 0) &&
+                                                   HumanCarYoyaku[human] == 0)
                                                 {
-                                                    int car = this.TList[this.Rndm(this.TListMax)];
-                                                    if(this.Rndm(4) == 0)
+                                                    int car = TList[Rndm(TListMax)];
+                                                    if(Rndm(4) == 0)
                                                     {
-                                                        this.HumanCarYoyaku[human] = (sbyte)car;
+                                                        HumanCarYoyaku[human] = (sbyte)car;
                                                     }
                                                 }
-                                                this.HumanBill[human] = (short)targetBill;
-                                                this.HumanBillMax[human] = 0;
-                                                this.HumanBillMode[human] = 0;
-                                                this.HumanBillData[human] = 0;
-                                                if(this.HumanBill[human] >= 0)
+                                                HumanBill[human] = (short)targetBill;
+                                                HumanBillMax[human] = 0;
+                                                HumanBillMode[human] = 0;
+                                                HumanBillData[human] = 0;
+                                                if(HumanBill[human] >= 0)
                                                 {
-                                                    if(this.KentikuMode[
-                                                           (int)this.BillKentiku[(int)this.HumanBill[human]]] ==
+                                                    if(KentikuMode[
+                                                           (int)BillKentiku[(int)HumanBill[human]]] ==
                                                        3)
                                                     {
-                                                        if(this.JobPoint[(int)this.ZyuminJobIndex[
-                                                                (int)this.HumanZyumin[human]]] > 0 &&
-                                                           this.HumanKigae[human] == 0)
+                                                        if(JobPoint[(int)ZyuminJobIndex[
+                                                                (int)HumanZyumin[human]]] > 0 &&
+                                                           HumanKigae[human] == 0)
                                                         {
-                                                            this.HumanKigae[human] = 1;
+                                                            HumanKigae[human] = 1;
                                                         }
-                                                        int roll = this.Rndm(100);
+                                                        int roll = Rndm(100);
                                                         if(roll < 25)
                                                         {
-                                                            if(this.JobPoint[(int)this.ZyuminJobIndex[
-                                                                    (int)this.HumanZyumin[human]]] == 0)
+                                                            if(JobPoint[(int)ZyuminJobIndex[
+                                                                    (int)HumanZyumin[human]]] == 0)
                                                             {
-                                                                this.CallFuki(0, 47, 0, PINCH_SACLE_PADDING,
-                                                                    (int)this.HumanObjec[human]);
+                                                                CallFuki(0, 47, 0, PINCH_SACLE_PADDING,
+                                                                    (int)HumanObjec[human]);
                                                             }
                                                             else
                                                             {
-                                                                this.CallFuki(0, PINCH_SACLE_PADDING, 0,
+                                                                CallFuki(0, PINCH_SACLE_PADDING, 0,
                                                                     PINCH_SACLE_PADDING,
-                                                                    (int)this.HumanObjec[human]);
+                                                                    (int)HumanObjec[human]);
                                                             }
                                                         }
                                                         else
                                                         {
                                                             if(roll < 50)
                                                             {
-                                                                this.CallFuki(0, 33, 0, PINCH_SACLE_PADDING,
-                                                                    (int)this.HumanObjec[human]);
+                                                                CallFuki(0, 33, 0, PINCH_SACLE_PADDING,
+                                                                    (int)HumanObjec[human]);
                                                             }
                                                         }
-                                                        if(this.TaikaiZikkoIndex >= 0 &&
-                                                           this.TaikaiPoint[this.TaikaiZikkoIndex] == 3)
+                                                        if(TaikaiZikkoIndex >= 0 &&
+                                                           TaikaiPoint[TaikaiZikkoIndex] == 3)
                                                         {
-                                                            this.CallFuki(0, 66, 0, PINCH_SACLE_PADDING,
-                                                                (int)this.HumanObjec[human]);
+                                                            CallFuki(0, 66, 0, PINCH_SACLE_PADDING,
+                                                                (int)HumanObjec[human]);
                                                         }
-                                                        if(this.TaikaiZikkoIndex >= 0 &&
-                                                           this.TaikaiPoint[this.TaikaiZikkoIndex] == 7)
+                                                        if(TaikaiZikkoIndex >= 0 &&
+                                                           TaikaiPoint[TaikaiZikkoIndex] == 7)
                                                         {
-                                                            this.CallFuki(0, 68, 0, PINCH_SACLE_PADDING,
-                                                                (int)this.HumanObjec[human]);
+                                                            CallFuki(0, 68, 0, PINCH_SACLE_PADDING,
+                                                                (int)HumanObjec[human]);
                                                         }
                                                     }
                                                     else if(
-                                                        this.KentikuMode[
-                                                            (int)this.BillKentiku[(int)this.HumanBill[human]]] ==
-                                                        2 && this.TaikaiZikkoIndex >= 0 &&
-                                                        this.TaikaiPoint[this.TaikaiZikkoIndex] == 6 &&
-                                                        this.Rndm(4) == 0)
+                                                        KentikuMode[
+                                                            (int)BillKentiku[(int)HumanBill[human]]] ==
+                                                        2 && TaikaiZikkoIndex >= 0 &&
+                                                        TaikaiPoint[TaikaiZikkoIndex] == 6 &&
+                                                        Rndm(4) == 0)
                                                     {
-                                                        this.CallFuki(0, 67, 0, PINCH_SACLE_PADDING,
-                                                            (int)this.HumanObjec[human]);
+                                                        CallFuki(0, 67, 0, PINCH_SACLE_PADDING,
+                                                            (int)HumanObjec[human]);
                                                     }
                                                 }
-                                                if(this.HumanNextFuki[human] > 0)
+                                                if(HumanNextFuki[human] > 0)
                                                 {
-                                                    this.CallFuki(0, (int)this.HumanNextFuki[human], 0, 50,
-                                                        (int)this.HumanObjec[human]);
-                                                    this.HumanNextFuki[human] = 0;
+                                                    CallFuki(0, (int)HumanNextFuki[human], 0, 50,
+                                                        (int)HumanObjec[human]);
+                                                    HumanNextFuki[human] = 0;
                                                 }
-                                                if(currentBill == (int)this.HumanHome[human] &&
-                                                   (this.HumanGoMeet[human] >= 0 || this.Rndm(3) == 0) &&
-                                                   this.HumanHavePet[human] >= 0)
+                                                if(currentBill == (int)HumanHome[human] &&
+                                                   (HumanGoMeet[human] >= 0 || Rndm(3) == 0) &&
+                                                   HumanHavePet[human] >= 0)
                                                 {
-                                                    this.HumanPet[human] = 1;
+                                                    HumanPet[human] = 1;
                                                 }
-                                                if(targetBill == (int)this.HumanHome[human])
+                                                if(targetBill == (int)HumanHome[human])
                                                 {
-                                                    this.HumanGoTime[human] = 0;
+                                                    HumanGoTime[human] = 0;
                                                 }
                                                 else
                                                 {
-                                                    this.HumanGoTime[human]++;
+                                                    HumanGoTime[human]++;
                                                 }
-                                                this.HumanMode[human] = 1;
-                                                this.HumanChangeTime[human] = 0;
-                                                this.HumanLastPX[human] = 0;
-                                                this.HumanLastPY[human] = 0;
-                                                this.HumanActionMode[human] = 0;
-                                                this.HumanActionTime[human] = 0;
-                                                this.HumanNarabuLock[human] = 0;
-                                                this.HumanNarabuIndex[human] = 0;
+                                                HumanMode[human] = 1;
+                                                HumanChangeTime[human] = 0;
+                                                HumanLastPX[human] = 0;
+                                                HumanLastPY[human] = 0;
+                                                HumanActionMode[human] = 0;
+                                                HumanActionTime[human] = 0;
+                                                HumanNarabuLock[human] = 0;
+                                                HumanNarabuIndex[human] = 0;
                                             }
                                             else
                                             {
-                                                this.HumanRoadCancel[human]++;
-                                                this.HumanStop[human] = 50;
-                                                if(this.HumanRoadCancel[human] >= 5)
+                                                HumanRoadCancel[human]++;
+                                                HumanStop[human] = 50;
+                                                if(HumanRoadCancel[human] >= 5)
                                                 {
-                                                    this.BackToHome(human);
+                                                    BackToHome(human);
                                                 }
                                             }
                                         }
@@ -858,267 +857,267 @@ namespace form
                                 }
                             }
                         }
-                        this.DebugCode = 770;
-                        if(this.HumanMode[human] == 0 && this.BillKouzi[(int)this.HumanHome[human]] == 0 &&
-                           this.Rndm(FUKITYPE_TITLE_GOUKAU) == 0)
+                        DebugCode = 770;
+                        if(HumanMode[human] == 0 && BillKouzi[(int)HumanHome[human]] == 0 &&
+                           Rndm(FUKITYPE_TITLE_GOUKAU) == 0)
                         {
-                            this.DebugCode = 771;
-                            if(currentBill >= 0 && currentBill == (int)this.HumanHome[human] &&
-                               this.HumanMeetHost[human] == 0)
+                            DebugCode = 771;
+                            if(currentBill >= 0 && currentBill == (int)HumanHome[human] &&
+                               HumanMeetHost[human] == 0)
                             {
-                                this.DebugCode = 772;
-                                this.SerchMawari((int)this.BillPointX[(int)this.HumanHome[human]],
-                                    (int)this.BillPointY[(int)this.HumanHome[human]], 1);
-                                this.DebugCode = 773;
+                                DebugCode = 772;
+                                SerchMawari((int)BillPointX[(int)HumanHome[human]],
+                                    (int)BillPointY[(int)HumanHome[human]], 1);
+                                DebugCode = 773;
                                 int changed = 0;
-                                if((int)this.HumanChokin[human] >= PINCH_SACLE_PADDING &&
-                                   (int)this.KentikuPoint[(int)this.BillKentiku[(int)this.HumanHome[human]]] ==
+                                if((int)HumanChokin[human] >= PINCH_SACLE_PADDING &&
+                                   (int)KentikuPoint[(int)BillKentiku[(int)HumanHome[human]]] ==
                                    39 && changed == 0)
                                 {
-                                    this.SimChange((int)this.HumanHome[human],
-                                        (int)this.KentikuPointIndex[3]);
+                                    SimChange((int)HumanHome[human],
+                                        (int)KentikuPointIndex[3]);
                                     changed = 1;
                                 }
-                                if((int)this.HumanChokin[human] >= 75 &&
-                                   (int)this.KentikuPoint[(int)this.BillKentiku[(int)this.HumanHome[human]]] == 3 &&
+                                if((int)HumanChokin[human] >= 75 &&
+                                   (int)KentikuPoint[(int)BillKentiku[(int)HumanHome[human]]] == 3 &&
                                    changed == 0)
                                 {
-                                    if(this.MawariList[9] > 0 || this.MawariList[FUKITYPE_TITLE_GOUKAU] > 0 ||
-                                       this.MawariList[11] > 0)
+                                    if(MawariList[9] > 0 || MawariList[FUKITYPE_TITLE_GOUKAU] > 0 ||
+                                       MawariList[11] > 0)
                                     {
-                                        this.SimChange((int)this.HumanHome[human],
-                                            (int)this.KentikuPointIndex[15]);
+                                        SimChange((int)HumanHome[human],
+                                            (int)KentikuPointIndex[15]);
                                         changed = 1;
                                         newsIndex = 0;
-                                        if(this.NewsTalk[newsIndex] == 0)
+                                        if(NewsTalk[newsIndex] == 0)
                                         {
-                                            this.NewsTalk[newsIndex] = 1;
-                                            this.AddEvent(9, newsIndex, human);
+                                            NewsTalk[newsIndex] = 1;
+                                            AddEvent(9, newsIndex, human);
                                         }
                                     }
                                     else
                                     {
-                                        if(this.KentikuEnabled[(int)this.KentikuPointIndex[120]] >= 3)
+                                        if(KentikuEnabled[(int)KentikuPointIndex[120]] >= 3)
                                         {
                                             eventIndex = 27;
-                                            if(this.EventCall[eventIndex] == 0)
+                                            if(EventCall[eventIndex] == 0)
                                             {
-                                                this.EventCall[eventIndex] = 1;
-                                                this.AddEvent(11, eventIndex, human);
+                                                EventCall[eventIndex] = 1;
+                                                AddEvent(11, eventIndex, human);
                                             }
                                         }
                                     }
                                 }
-                                if((int)this.HumanChokin[human] >= 120 &&
-                                   (int)this.KentikuPoint[(int)this.BillKentiku[(int)this.HumanHome[human]]] ==
-                                   15 && (int)this.ZyuminJobIndex[(int)this.HumanZyumin[human]] >= 5 &&
+                                if((int)HumanChokin[human] >= 120 &&
+                                   (int)KentikuPoint[(int)BillKentiku[(int)HumanHome[human]]] ==
+                                   15 && (int)ZyuminJobIndex[(int)HumanZyumin[human]] >= 5 &&
                                    changed == 0)
                                 {
-                                    if(this.MawariList[FUKITYPE_TITLE_GOUKAU] > 0)
+                                    if(MawariList[FUKITYPE_TITLE_GOUKAU] > 0)
                                     {
-                                        this.SimChange((int)this.HumanHome[human],
-                                            (int)this.KentikuPointIndex[38]);
+                                        SimChange((int)HumanHome[human],
+                                            (int)KentikuPointIndex[38]);
                                         changed = 1;
                                         newsIndex = 2;
-                                        if(this.NewsTalk[newsIndex] == 0)
+                                        if(NewsTalk[newsIndex] == 0)
                                         {
-                                            this.NewsTalk[newsIndex] = 1;
-                                            this.AddEvent(9, newsIndex, human);
+                                            NewsTalk[newsIndex] = 1;
+                                            AddEvent(9, newsIndex, human);
                                         }
                                     }
                                     else
                                     {
-                                        if(this.KentikuEnabled[(int)this.KentikuPointIndex[122]] >= 3 &&
-                                           this.Rndm(5) == 0)
+                                        if(KentikuEnabled[(int)KentikuPointIndex[122]] >= 3 &&
+                                           Rndm(5) == 0)
                                         {
                                             eventIndex = 29;
-                                            if(this.EventCall[eventIndex] == 0)
+                                            if(EventCall[eventIndex] == 0)
                                             {
-                                                this.EventCall[eventIndex] = 1;
-                                                this.AddEvent(11, eventIndex, human);
+                                                EventCall[eventIndex] = 1;
+                                                AddEvent(11, eventIndex, human);
                                             }
                                         }
                                     }
                                 }
-                                if((int)this.HumanChokin[human] >= 200 &&
-                                   (int)this.KentikuPoint[(int)this.BillKentiku[(int)this.HumanHome[human]]] ==
+                                if((int)HumanChokin[human] >= 200 &&
+                                   (int)KentikuPoint[(int)BillKentiku[(int)HumanHome[human]]] ==
                                    38)
                                 {
-                                    if((int)this.JobPoint[
-                                           (int)this.ZyuminJobIndex[
-                                               (int)this.HumanZyumin[human]]] == PINCH_SACLE_PADDING ||
-                                       this.JobPoint[(int)this.ZyuminJobIndex[
-                                           (int)this.HumanZyumin[human]]] == 53)
+                                    if((int)JobPoint[
+                                           (int)ZyuminJobIndex[
+                                               (int)HumanZyumin[human]]] == PINCH_SACLE_PADDING ||
+                                       JobPoint[(int)ZyuminJobIndex[
+                                           (int)HumanZyumin[human]]] == 53)
                                     {
-                                        if(this.TownScale >= 4 && changed == 0 && this.MawariList[11] >= 1)
+                                        if(TownScale >= 4 && changed == 0 && MawariList[11] >= 1)
                                         {
-                                            this.SimChange((int)this.HumanHome[human],
-                                                (int)this.KentikuPointIndex[72]);
+                                            SimChange((int)HumanHome[human],
+                                                (int)KentikuPointIndex[72]);
                                             changed = 1;
                                             newsIndex = 34;
-                                            if(this.NewsTalk[newsIndex] == 0)
+                                            if(NewsTalk[newsIndex] == 0)
                                             {
-                                                this.NewsTalk[newsIndex] = 1;
-                                                this.AddEvent(9, newsIndex, human);
+                                                NewsTalk[newsIndex] = 1;
+                                                AddEvent(9, newsIndex, human);
                                             }
                                         }
                                     }
                                 }
-                                if((int)this.HumanChokin[human] >= 250 &&
-                                   (int)this.KentikuPoint[(int)this.BillKentiku[(int)this.HumanHome[human]]] ==
-                                   72 && changed == 0 && this.MawariList[3] >= 1 &&
-                                   this.KaishaPMawari[101] > 0)
+                                if((int)HumanChokin[human] >= 250 &&
+                                   (int)KentikuPoint[(int)BillKentiku[(int)HumanHome[human]]] ==
+                                   72 && changed == 0 && MawariList[3] >= 1 &&
+                                   KaishaPMawari[101] > 0)
                                 {
-                                    this.SimChange((int)this.HumanHome[human],
-                                        (int)this.KentikuPointIndex[110]);
+                                    SimChange((int)HumanHome[human],
+                                        (int)KentikuPointIndex[110]);
                                     changed = 1;
                                     newsIndex = 46;
-                                    if(this.NewsTalk[newsIndex] == 0)
+                                    if(NewsTalk[newsIndex] == 0)
                                     {
-                                        this.NewsTalk[newsIndex] = 1;
-                                        this.AddEvent(9, newsIndex, human);
+                                        NewsTalk[newsIndex] = 1;
+                                        AddEvent(9, newsIndex, human);
                                     }
                                 }
-                                if((int)this.HumanChokin[human] >= 200)
+                                if((int)HumanChokin[human] >= 200)
                                 {
-                                    if((int)this.KentikuPoint[
-                                           (int)this.BillKentiku[(int)this.HumanHome[human]]] == 72 ||
-                                       (int)this.KentikuPoint[
-                                           (int)this.BillKentiku[(int)this.HumanHome[human]]] == 110)
+                                    if((int)KentikuPoint[
+                                           (int)BillKentiku[(int)HumanHome[human]]] == 72 ||
+                                       (int)KentikuPoint[
+                                           (int)BillKentiku[(int)HumanHome[human]]] == 110)
                                     {
-                                        if(this.JobPoint[(int)this.ZyuminJobIndex[
-                                                             (int)this.HumanZyumin[human]]] == 68 &&
-                                           this.ZyuminEnabled[(int)this.ZyuminPointIndex[2]] == 3 &&
-                                           this.TownScale >= 4 && changed == 0)
+                                        if(JobPoint[(int)ZyuminJobIndex[
+                                                             (int)HumanZyumin[human]]] == 68 &&
+                                           ZyuminEnabled[(int)ZyuminPointIndex[2]] == 3 &&
+                                           TownScale >= 4 && changed == 0)
                                         {
-                                            this.SimChange((int)this.HumanHome[human],
-                                                (int)this.KentikuPointIndex[22]);
+                                            SimChange((int)HumanHome[human],
+                                                (int)KentikuPointIndex[22]);
                                             changed = 1;
                                         }
                                     }
                                 }
                             }
                         }
-                        this.DebugCode = 780;
-                        if(this.HumanMode[human] == 2)
+                        DebugCode = 780;
+                        if(HumanMode[human] == 2)
                         {
-                            this.HumanAction(human);
-                            this.HumanTime[human]++;
+                            HumanAction(human);
+                            HumanTime[human]++;
                         }
-                        this.DebugCode = 790;
-                        if(this.HumanMode[human] == 4)
+                        DebugCode = 790;
+                        if(HumanMode[human] == 4)
                         {
-                            this.HumanTime[human]++;
-                            if(this.MeetTime[(int)this.HumanGoMeet[human]] > 0)
+                            HumanTime[human]++;
+                            if(MeetTime[(int)HumanGoMeet[human]] > 0)
                             {
-                                if(this.HumanMeetHost[human] == 1)
+                                if(HumanMeetHost[human] == 1)
                                 {
-                                    this.HumanAnime[human] = 3;
+                                    HumanAnime[human] = 3;
                                 }
                                 else
                                 {
-                                    this.HumanAnime[human] = 9;
+                                    HumanAnime[human] = 9;
                                 }
                             }
                             else
                             {
-                                if(this.HumanTime[human] % 130 > 85)
+                                if(HumanTime[human] % 130 > 85)
                                 {
-                                    if(this.HumanTime[human] % 130 < 85)
+                                    if(HumanTime[human] % 130 < 85)
                                     {
-                                        this.HumanAnime[human] = 3;
+                                        HumanAnime[human] = 3;
                                     }
-                                    else if(this.HumanTime[human] % 130 < 100)
+                                    else if(HumanTime[human] % 130 < 100)
                                     {
-                                        this.HumanAnime[human] = 6;
+                                        HumanAnime[human] = 6;
                                     }
-                                    else if(this.HumanTime[human] % 130 < 115)
+                                    else if(HumanTime[human] % 130 < 115)
                                     {
-                                        this.HumanAnime[human] = 3;
+                                        HumanAnime[human] = 3;
                                     }
-                                    else if(this.HumanTime[human] % 130 < 130)
+                                    else if(HumanTime[human] % 130 < 130)
                                     {
-                                        this.HumanAnime[human] = 6;
+                                        HumanAnime[human] = 6;
                                     }
                                 }
                                 else
                                 {
-                                    this.HumanAnime[human] = 3;
+                                    HumanAnime[human] = 3;
                                 }
                             }
-                            if(this.MeetTime[(int)this.HumanGoMeet[human]] == 0 &&
-                               this.HumanTime[human] > 200)
+                            if(MeetTime[(int)HumanGoMeet[human]] == 0 &&
+                               HumanTime[human] > 200)
                             {
-                                this.MeetTime[(int)this.HumanGoMeet[human]] = 999;
+                                MeetTime[(int)HumanGoMeet[human]] = 999;
                             }
                         }
-                        this.DebugCode = 800;
-                        if(this.HumanMode[human] == 1)
+                        DebugCode = 800;
+                        if(HumanMode[human] == 1)
                         {
-                            this.DebugCode = 20;
+                            DebugCode = 20;
                             int walking = 1;
-                            int arriveDistance = (int)this.HumanWidthDistan;
-                            if((int)this.HumanCarIndex[human] > 0)
+                            int arriveDistance = (int)HumanWidthDistan;
+                            if((int)HumanCarIndex[human] > 0)
                             {
-                                arriveDistance = this.CarSpeed[(int)this.HumanCarIndex[human]] * 25 /
+                                arriveDistance = CarSpeed[(int)HumanCarIndex[human]] * 25 /
                                                  FUKITYPE_TITLE_GOUKAU;
                                 if(arriveDistance <= 50)
                                 {
                                     arriveDistance = 50;
                                 }
                             }
-                            if(this.TaikaiZikkoIndex >= 0 &&
-                               this.TaikaiPoint[this.TaikaiZikkoIndex] == 0 && arriveDistance <= 80)
+                            if(TaikaiZikkoIndex >= 0 &&
+                               TaikaiPoint[TaikaiZikkoIndex] == 0 && arriveDistance <= 80)
                             {
                                 arriveDistance = 80;
                             }
-                            if(this.Distan((int)this.HumanX[human], (int)this.HumanY[human],
-                                   (int)this.HumanPX[human][(int)this.HumanPNow[human]],
-                                   (int)this.HumanPY[human][(int)this.HumanPNow[human]]) <= arriveDistance)
+                            if(Distan((int)HumanX[human], (int)HumanY[human],
+                                   (int)HumanPX[human][(int)HumanPNow[human]],
+                                   (int)HumanPY[human][(int)HumanPNow[human]]) <= arriveDistance)
                             {
-                                this.HumanX[human] = (short)((int)this.HumanPX[human][(int)this.HumanPNow[human]]);
-                                this.HumanY[human] = (short)((int)this.HumanPY[human][(int)this.HumanPNow[human]]);
+                                HumanX[human] = (short)((int)HumanPX[human][(int)HumanPNow[human]]);
+                                HumanY[human] = (short)((int)HumanPY[human][(int)HumanPNow[human]]);
                                 int skip = 0;
-                                if((int)this.HumanPNow[human] == 0 && this.HumanCarYoyaku[human] > 0)
+                                if((int)HumanPNow[human] == 0 && HumanCarYoyaku[human] > 0)
                                 {
-                                    this.HumanChangeTime[human] = 1;
+                                    HumanChangeTime[human] = 1;
                                 }
-                                if(skip == 0 && (int)this.HumanPNow[human] == (int)this.HumanPMax[human] - 2)
+                                if(skip == 0 && (int)HumanPNow[human] == (int)HumanPMax[human] - 2)
                                 {
-                                    if(this.HumanCarIndex[human] > 0 &&
-                                       (int)this.MapIndex[(int)this.HumanX[human] / 600][(int)this.HumanY[human] / 600] !=
+                                    if(HumanCarIndex[human] > 0 &&
+                                       (int)MapIndex[(int)HumanX[human] / 600][(int)HumanY[human] / 600] !=
                                        2)
                                     {
-                                        this.HumanCarYoyaku[human] = 0;
-                                        this.HumanChangeTime[human] = 1;
+                                        HumanCarYoyaku[human] = 0;
+                                        HumanChangeTime[human] = 1;
                                     }
-                                    if(this.HumanBill[human] >= 0 && (int)this.HumanNarabuNon[human] == 0)
+                                    if(HumanBill[human] >= 0 && (int)HumanNarabuNon[human] == 0)
                                     {
-                                        if((int)this.HumanNarabuLock[human] == 0)
+                                        if((int)HumanNarabuLock[human] == 0)
                                         {
-                                            this.HumanNarabuIndex[human] =
-                                                (int)this.BillWaitMax[(int)this.HumanBill[human]];
-                                            this.BillWaitMax[(int)this.HumanBill[human]]++;
-                                            this.HumanBillWaitCount[human] = 1;
+                                            HumanNarabuIndex[human] =
+                                                (int)BillWaitMax[(int)HumanBill[human]];
+                                            BillWaitMax[(int)HumanBill[human]]++;
+                                            HumanBillWaitCount[human] = 1;
                                         }
-                                        this.HumanPNow[human] = (sbyte)((int)this.HumanPMax[human] - 2);
-                                        this.HumanNarabuLock[human] = 1;
+                                        HumanPNow[human] = (sbyte)((int)HumanPMax[human] - 2);
+                                        HumanNarabuLock[human] = 1;
                                     }
                                     else
                                     {
-                                        this.HumanNarabuIndex[human] = 0;
-                                        this.HumanPNow[human] = (sbyte)((int)this.HumanPMax[human] - 2);
-                                        this.HumanNarabuLock[human] = 2;
+                                        HumanNarabuIndex[human] = 0;
+                                        HumanPNow[human] = (sbyte)((int)HumanPMax[human] - 2);
+                                        HumanNarabuLock[human] = 2;
                                     }
                                 }
                                 if(skip == 0)
                                 {
-                                    if((int)this.HumanNarabuLock[human] == 0 ||
-                                       (int)this.HumanNarabuLock[human] == 2)
+                                    if((int)HumanNarabuLock[human] == 0 ||
+                                       (int)HumanNarabuLock[human] == 2)
                                     {
-                                        if((int)this.HumanPNow[human] < (int)this.HumanPMax[human])
+                                        if((int)HumanPNow[human] < (int)HumanPMax[human])
                                         {
-                                            this.HumanPNow[human]++;
+                                            HumanPNow[human]++;
                                         }
                                     }
                                 }
@@ -1127,20 +1126,20 @@ namespace form
                             {
                                 walking = 1;
                             }
-                            this.DebugCode = 22;
-                            if(this.HumanBill[human] >= 0 && (int)this.HumanNarabuLock[human] == 1)
+                            DebugCode = 22;
+                            if(HumanBill[human] >= 0 && (int)HumanNarabuLock[human] == 1)
                             {
                                 int inMax = 1;
-                                if(this.HumanBill[human] >= 0)
+                                if(HumanBill[human] >= 0)
                                 {
                                     inMax =
-                                        (int)this.BillInMax[(int)this.HumanBill[human]];
+                                        (int)BillInMax[(int)HumanBill[human]];
                                 }
-                                if(this.HumanNarabuIndex[human] < inMax ||
-                                   this.BillInMax[(int)this.HumanBill[human]] == 0)
+                                if(HumanNarabuIndex[human] < inMax ||
+                                   BillInMax[(int)HumanBill[human]] == 0)
                                 {
-                                    this.HumanNarabuLock[human] = 2;
-                                    this.HumanPNow[human] = (sbyte)((int)this.HumanPMax[human] - 1);
+                                    HumanNarabuLock[human] = 2;
+                                    HumanPNow[human] = (sbyte)((int)HumanPMax[human] - 1);
                                 }
                                 else
                                 {
@@ -1154,218 +1153,218 @@ namespace form
                                     };
                                     sbyte offsetX = 0;
                                     sbyte offsetY = 0;
-                                    if(this.HumanNarabuIndex[human] > sideOffsets.Length)
+                                    if(HumanNarabuIndex[human] > sideOffsets.Length)
                                     {
                                         offsetX = sideOffsets[sideOffsets.Length - 1];
                                         offsetY = backOffsets[backOffsets.Length - 1];
                                     }
                                     else
                                     {
-                                        offsetX = sideOffsets[this.HumanNarabuIndex[human] - inMax];
-                                        offsetY = backOffsets[this.HumanNarabuIndex[human] - inMax];
+                                        offsetX = sideOffsets[HumanNarabuIndex[human] - inMax];
+                                        offsetY = backOffsets[HumanNarabuIndex[human] - inMax];
                                     }
                                     sbyte turnedX = 0;
                                     sbyte turnedY = 0;
-                                    if((int)this.HumanNarabuDirec[human] == 1)
+                                    if((int)HumanNarabuDirec[human] == 1)
                                     {
                                         turnedX = offsetX;
                                         turnedY = (sbyte)(-offsetY);
                                     }
-                                    if((int)this.HumanNarabuDirec[human] == 2)
+                                    if((int)HumanNarabuDirec[human] == 2)
                                     {
                                         turnedX = offsetY;
                                         turnedY = (sbyte)(-offsetX);
                                     }
-                                    if((int)this.HumanNarabuDirec[human] == 3)
+                                    if((int)HumanNarabuDirec[human] == 3)
                                     {
                                         turnedX = offsetX;
                                         turnedY = offsetY;
                                     }
-                                    if((int)this.HumanNarabuDirec[human] == 4)
+                                    if((int)HumanNarabuDirec[human] == 4)
                                     {
                                         turnedX = (sbyte)(-offsetY);
                                         turnedY = (sbyte)(-offsetX);
                                     }
                                     offsetX = turnedX;
                                     offsetY = turnedY;
-                                    this.HumanPX[human][(int)this.HumanPNow[human]] =
-                                        (short)((int)this.HumanPX[human][(int)this.HumanPMax[human] - 1] + offsetX * 20);
-                                    this.HumanPY[human][(int)this.HumanPNow[human]] =
-                                        (short)((int)this.HumanPY[human][(int)this.HumanPMax[human] - 1] + offsetY * 20);
+                                    HumanPX[human][(int)HumanPNow[human]] =
+                                        (short)((int)HumanPX[human][(int)HumanPMax[human] - 1] + offsetX * 20);
+                                    HumanPY[human][(int)HumanPNow[human]] =
+                                        (short)((int)HumanPY[human][(int)HumanPMax[human] - 1] + offsetY * 20);
                                     foundFront = 0;
-                                    for(index = 0; index < this.HumanMax; index++)
+                                    for(index = 0; index < HumanMax; index++)
                                     {
-                                        if(this.HumanBill[index] == this.HumanBill[human] &&
-                                           this.HumanNarabuIndex[human] - 1 ==
-                                           (int)this.HumanNarabuIndex[index] && human != index &&
-                                           this.HumanEnabled[index] == 1)
+                                        if(HumanBill[index] == HumanBill[human] &&
+                                           HumanNarabuIndex[human] - 1 ==
+                                           (int)HumanNarabuIndex[index] && human != index &&
+                                           HumanEnabled[index] == 1)
                                         {
                                             foundFront = 1;
                                         }
                                     }
                                     if(foundFront == 0)
                                     {
-                                        this.HumanNarabuIndex[human]--;
-                                        this.Print(string.Concat(new object[]
+                                        HumanNarabuIndex[human]--;
+                                        Print(string.Concat(new object[]
                                         {
-                                            "前に人がいなかったので削除 ", this.HumanNarabuIndex[human]
+                                            "前に人がいなかったので削除 ", HumanNarabuIndex[human]
                                         }));
                                     }
                                 }
                             }
-                            this.DebugCode = 23;
-                            if((int)this.HumanNarabuLock[human] == 2)
+                            DebugCode = 23;
+                            if((int)HumanNarabuLock[human] == 2)
                             {
-                                this.DebugCode = 230;
-                                if((int)this.HumanPMax[human] > 0 && (int)this.HumanLastPX[human] == 0 &&
-                                   (int)this.HumanLastPY[human] == 0)
+                                DebugCode = 230;
+                                if((int)HumanPMax[human] > 0 && (int)HumanLastPX[human] == 0 &&
+                                   (int)HumanLastPY[human] == 0)
                                 {
-                                    this.HumanLastPX[human] = (short)
-                                        ((int)this.HumanPX[human][(int)this.HumanPMax[human] - 1]);
-                                    this.HumanLastPY[human] = (short)
-                                        ((int)this.HumanPY[human][(int)this.HumanPMax[human] - 1]);
-                                    if(this.HumanBill[human] >= 0)
+                                    HumanLastPX[human] = (short)
+                                        ((int)HumanPX[human][(int)HumanPMax[human] - 1]);
+                                    HumanLastPY[human] = (short)
+                                        ((int)HumanPY[human][(int)HumanPMax[human] - 1]);
+                                    if(HumanBill[human] >= 0)
                                     {
-                                        if((int)this.HumanNarabuNon[human] == 0)
+                                        if((int)HumanNarabuNon[human] == 0)
                                         {
-                                            this.BillInNow[(int)
-                                                this.HumanBill[human]]++;
+                                            BillInNow[(int)
+                                                HumanBill[human]]++;
                                         }
                                         for(index = 0; index < 32; index++)
                                         {
-                                            this.TList[index] = 0;
+                                            TList[index] = 0;
                                         }
-                                        this.TList[0] = 1;
-                                        for(index = 0; index < this.HumanMax; index++)
+                                        TList[0] = 1;
+                                        for(index = 0; index < HumanMax; index++)
                                         {
-                                            if(this.HumanEnabled[index] > 0 &&
-                                               (int)this.HumanBill[human] == (int)this.HumanBill[index] &&
+                                            if(HumanEnabled[index] > 0 &&
+                                               (int)HumanBill[human] == (int)HumanBill[index] &&
                                                human != index &&
-                                               (this.HumanLastPX[index] != 0 ||
-                                                (int)this.HumanLastPY[index] != 0))
+                                               (HumanLastPX[index] != 0 ||
+                                                (int)HumanLastPY[index] != 0))
                                             {
-                                                this.TList[(int)this.HumanBillMax[index]] = 1;
+                                                TList[(int)HumanBillMax[index]] = 1;
                                             }
                                         }
-                                        for(index = 0; index < this.TList.Length; index++)
+                                        for(index = 0; index < TList.Length; index++)
                                         {
-                                            if(this.TList[index] == 0)
+                                            if(TList[index] == 0)
                                             {
-                                                this.HumanBillMax[human] = (short)index;
+                                                HumanBillMax[human] = (short)index;
                                                 break;
                                             }
                                         }
-                                        this.HumanAction(human);
-                                        if(this.HumanMeetHost[human] == 1)
+                                        HumanAction(human);
+                                        if(HumanMeetHost[human] == 1)
                                         {
-                                            this.HumanPX[human][(int)this.HumanPMax[human] - 1] =
-                                                this.HumanPX[human][(int)this.HumanPMax[human] - 1] - 100;
-                                            this.HumanPY[human][(int)this.HumanPMax[human] - 1] =
-                                                this.HumanPY[human][(int)this.HumanPMax[human] - 1] + 50;
+                                            HumanPX[human][(int)HumanPMax[human] - 1] =
+                                                HumanPX[human][(int)HumanPMax[human] - 1] - 100;
+                                            HumanPY[human][(int)HumanPMax[human] - 1] =
+                                                HumanPY[human][(int)HumanPMax[human] - 1] + 50;
                                         }
                                         else
                                         {
-                                            if(this.HumanMeetHost[human] >= 2)
+                                            if(HumanMeetHost[human] >= 2)
                                             {
-                                                this.HumanPX[human][(int)this.HumanPMax[human] - 1] =
-                                                    this.HumanPX[human][(int)this.HumanPMax[human] - 1] + 180;
-                                                this.HumanPY[human][(int)this.HumanPMax[human] - 1] =
-                                                    this.HumanPY[human][(int)this.HumanPMax[human] - 1] - 100;
+                                                HumanPX[human][(int)HumanPMax[human] - 1] =
+                                                    HumanPX[human][(int)HumanPMax[human] - 1] + 180;
+                                                HumanPY[human][(int)HumanPMax[human] - 1] =
+                                                    HumanPY[human][(int)HumanPMax[human] - 1] - 100;
                                             }
                                         }
                                     }
                                 }
-                                this.DebugCode = 234;
-                                if(this.HumanPNow[human] >= this.HumanPMax[human])
+                                DebugCode = 234;
+                                if(HumanPNow[human] >= HumanPMax[human])
                                 {
-                                    this.HumanTempAnime[human] = 0;
-                                    if((int)this.HumanPMax[human] > 0)
+                                    HumanTempAnime[human] = 0;
+                                    if((int)HumanPMax[human] > 0)
                                     {
-                                        this.HumanX[human] = (short)
-                                            ((int)this.HumanPX[human][this.HumanPMax[human] - 1]);
-                                        this.HumanY[human] = (short)
-                                            ((int)this.HumanPY[human][this.HumanPMax[human] - 1]);
+                                        HumanX[human] = (short)
+                                            ((int)HumanPX[human][HumanPMax[human] - 1]);
+                                        HumanY[human] = (short)
+                                            ((int)HumanPY[human][HumanPMax[human] - 1]);
                                     }
-                                    this.DebugCode = 235;
-                                    if((int)this.HumanGoMeet[human] >= 0)
+                                    DebugCode = 235;
+                                    if((int)HumanGoMeet[human] >= 0)
                                     {
-                                        if(this.MeetFirstTime[(int)this.HumanGoMeet[human]] == 0)
+                                        if(MeetFirstTime[(int)HumanGoMeet[human]] == 0)
                                         {
-                                            this.MeetFirstTime[(int)this.HumanGoMeet[human]] = 1;
+                                            MeetFirstTime[(int)HumanGoMeet[human]] = 1;
                                         }
-                                        this.MeetHumanNowList[(int)this.HumanGoMeet[human]][
-                                            this.MeetHumanNow[(int)this.HumanGoMeet[human]]++] =
+                                        MeetHumanNowList[(int)HumanGoMeet[human]][
+                                            MeetHumanNow[(int)HumanGoMeet[human]]++] =
                                             (short)human;
-                                        if(this.MeetHumanNow[(int)this.HumanGoMeet[human]] ==
-                                           (int)this.MeetHumanMax[(int)this.HumanGoMeet[human]])
+                                        if(MeetHumanNow[(int)HumanGoMeet[human]] ==
+                                           (int)MeetHumanMax[(int)HumanGoMeet[human]])
                                         {
-                                            this.MeetTime[(int)this.HumanGoMeet[human]] = 1;
+                                            MeetTime[(int)HumanGoMeet[human]] = 1;
                                             int fukiType = 32;
-                                            if(this.TaikaiZikkoIndex >= 0 &&
-                                               this.TaikaiPoint[this.TaikaiZikkoIndex] == 2)
+                                            if(TaikaiZikkoIndex >= 0 &&
+                                               TaikaiPoint[TaikaiZikkoIndex] == 2)
                                             {
                                                 fukiType = 65;
                                             }
-                                            this.CallFuki(0, fukiType, 0, 30, (int)this.HumanObjec[human]);
+                                            CallFuki(0, fukiType, 0, 30, (int)HumanObjec[human]);
                                         }
                                     }
-                                    this.HumanPX[human][(int)this.HumanPNow[human]] =
-                                        (short)(int)this.HumanX[human];
-                                    this.HumanPY[human][(int)this.HumanPNow[human]] =
-                                        (short)(int)this.HumanY[human];
-                                    this.DebugCode = 236;
-                                    if(this.HumanBill[human] >= 0)
+                                    HumanPX[human][(int)HumanPNow[human]] =
+                                        (short)(int)HumanX[human];
+                                    HumanPY[human][(int)HumanPNow[human]] =
+                                        (short)(int)HumanY[human];
+                                    DebugCode = 236;
+                                    if(HumanBill[human] >= 0)
                                     {
-                                        if((int)this.HumanMeetHost[human] >= 1)
+                                        if((int)HumanMeetHost[human] >= 1)
                                         {
-                                            this.HumanMode[human] = 4;
+                                            HumanMode[human] = 4;
                                         }
-                                        else if((int)this.HumanHome[human] ==
-                                                (int)this.HumanBill[human])
+                                        else if((int)HumanHome[human] ==
+                                                (int)HumanBill[human])
                                         {
-                                            this.HumanMode[human] = 0;
-                                            this.HumanStop[human] = FUKITYPE_TITLE_GOUKAU;
-                                            if(this.HumanKigae[human] == 1)
+                                            HumanMode[human] = 0;
+                                            HumanStop[human] = FUKITYPE_TITLE_GOUKAU;
+                                            if(HumanKigae[human] == 1)
                                             {
-                                                this.HumanKigae[human] = 0;
+                                                HumanKigae[human] = 0;
                                             }
-                                            this.HumanPet[human] = 0;
-                                            this.ObjecVisible[(int)this.HumanObjec[human]] = 0;
+                                            HumanPet[human] = 0;
+                                            ObjecVisible[(int)HumanObjec[human]] = 0;
                                         }
                                         else
                                         {
-                                            this.HumanMode[human] = 2;
+                                            HumanMode[human] = 2;
                                         }
-                                        this.HumanCarIndex[human] = 0;
+                                        HumanCarIndex[human] = 0;
                                     }
                                     else
                                     {
-                                        this.HumanStop[human] = 25;
-                                        this.HumanMode[human] = 0;
+                                        HumanStop[human] = 25;
+                                        HumanMode[human] = 0;
                                     }
-                                    this.HumanTime[human]       = 0;
-                                    this.HumanNarabuLock[human] = 0;
-                                    this.DebugCode = 237;
+                                    HumanTime[human]       = 0;
+                                    HumanNarabuLock[human] = 0;
+                                    DebugCode = 237;
                                 }
                             }
-                            this.DebugCode = 24;
+                            DebugCode = 24;
                             this.CheckGetOff(human);
                             if(walking == 1)
                             {
-                                if((int)this.HumanX[human] !=
-                                   (int)this.HumanPX[human][(int)this.HumanPNow[human]] ||
-                                   (int)this.HumanY[human] !=
-                                   (int)this.HumanPY[human][(int)this.HumanPNow[human]])
+                                if((int)HumanX[human] !=
+                                   (int)HumanPX[human][(int)HumanPNow[human]] ||
+                                   (int)HumanY[human] !=
+                                   (int)HumanPY[human][(int)HumanPNow[human]])
                                 {
-                                    int targetDegree = this.Atan2((int)this.HumanX[human], (int)this.HumanY[human],
-                                        (int)this.HumanPX[human][(int)this.HumanPNow[human]],
-                                        (int)this.HumanPY[human][(int)this.HumanPNow[human]]);
-                                    this.HumanWalkLong[human]++;
-                                    if((int)this.HumanWalkLong[human] == 1)
+                                    int targetDegree = Atan2((int)HumanX[human], (int)HumanY[human],
+                                        (int)HumanPX[human][(int)HumanPNow[human]],
+                                        (int)HumanPY[human][(int)HumanPNow[human]]);
+                                    HumanWalkLong[human]++;
+                                    if((int)HumanWalkLong[human] == 1)
                                     {
-                                        this.HumanDegree[human] = (short)targetDegree;
+                                        HumanDegree[human] = (short)targetDegree;
                                     }
-                                    int fromDegree = ((int)this.HumanDegree[human] + 360) % 360;
+                                    int fromDegree = ((int)HumanDegree[human] + 360) % 360;
                                     int toDegree = (targetDegree + 360) % 360;
                                     int difference = 0;
                                     if(fromDegree < toDegree)
@@ -1379,23 +1378,23 @@ namespace form
                                         difference = toDegree - fromDegree;
                                     }
                                     int step = 0;
-                                    int smoothed = this.HumanDegree[human];
+                                    int smoothed = HumanDegree[human];
                                     int backStep = 0;
                                     if(difference < 180)
                                     {
                                         step = difference / 3;
-                                        if(step >= (int)this.HumanRange)
+                                        if(step >= (int)HumanRange)
                                         {
-                                            step = this.HumanRange;
+                                            step = HumanRange;
                                         }
                                         smoothed += step;
                                     }
                                     else
                                     {
                                         step = (360 - difference) / 3;
-                                        if(step >= (int)this.HumanRange)
+                                        if(step >= (int)HumanRange)
                                         {
-                                            step = this.HumanRange;
+                                            step = HumanRange;
                                         }
                                         backStep = -step;
                                     }
@@ -1408,15 +1407,15 @@ namespace form
                                     {
                                         smoothed -= 360;
                                     }
-                                    this.HumanDegree[human] = (short)targetDegree;
+                                    HumanDegree[human] = (short)targetDegree;
                                     int speed             = 15;
-                                    if((int)this.HumanCarIndex[human] == 0)
+                                    if((int)HumanCarIndex[human] == 0)
                                     {
-                                        if(this.SubHumanWalk(human, 0) <= 9)
+                                        if(SubHumanWalk(human, 0) <= 9)
                                         {
                                             speed = FUKITYPE_TITLE_GOUKAU;
                                         }
-                                        else if(this.SubHumanWalk(human, 0) <= 20)
+                                        else if(SubHumanWalk(human, 0) <= 20)
                                         {
                                             speed = 15;
                                         }
@@ -1424,37 +1423,37 @@ namespace form
                                         {
                                             speed = 18;
                                         }
-                                        if(this.TaikaiZikkoIndex >= 0 &&
-                                           this.TaikaiPoint[this.TaikaiZikkoIndex] == 0)
+                                        if(TaikaiZikkoIndex >= 0 &&
+                                           TaikaiPoint[TaikaiZikkoIndex] == 0)
                                         {
                                             speed = 20;
                                         }
                                     }
-                                    if(this.HumanGyoretu[human] >= 0 &&
-                                       (int)this.GyoretuHuman[(int)this.HumanGyoretu[human]][0] != human)
+                                    if(HumanGyoretu[human] >= 0 &&
+                                       (int)GyoretuHuman[(int)HumanGyoretu[human]][0] != human)
                                     {
                                         speed = 20;
                                     }
-                                    if((int)this.HumanCarCount[human] < 20 ||
-                                       ((int)this.HumanCarCount[human] >= 21 &&
-                                        (int)this.HumanCarCount[human] < PINCH_SACLE_PADDING))
+                                    if((int)HumanCarCount[human] < 20 ||
+                                       ((int)HumanCarCount[human] >= 21 &&
+                                        (int)HumanCarCount[human] < PINCH_SACLE_PADDING))
                                     {
-                                        this.HumanCarCount[human]++;
+                                        HumanCarCount[human]++;
                                     }
-                                    if(this.HumanCarIndex[human] > 0)
+                                    if(HumanCarIndex[human] > 0)
                                     {
-                                        speed = this.CarSpeed[(int)this.HumanCarIndex[human]];
-                                        if(this.Distan((int)this.HumanX[human] / 1, (int)this.HumanY[human] / 1,
-                                               (int)this.HumanPX[human][(int)this.HumanPMax[human] - 2] / 1,
-                                               (int)this.HumanPY[human][(int)this.HumanPMax[human] - 2] /
-                                               1) <= 850 && (int)this.HumanCarCount[human] == 20)
+                                        speed = CarSpeed[(int)HumanCarIndex[human]];
+                                        if(Distan((int)HumanX[human] / 1, (int)HumanY[human] / 1,
+                                               (int)HumanPX[human][(int)HumanPMax[human] - 2] / 1,
+                                               (int)HumanPY[human][(int)HumanPMax[human] - 2] /
+                                               1) <= 850 && (int)HumanCarCount[human] == 20)
                                         {
-                                            this.HumanCarCount[human] = 21;
+                                            HumanCarCount[human] = 21;
                                         }
-                                        int carSpeed = speed * (int)this.HumanCarCount[human] / 20 + 1;
-                                        if((int)this.HumanCarCount[human] >= 21)
+                                        int carSpeed = speed * (int)HumanCarCount[human] / 20 + 1;
+                                        if((int)HumanCarCount[human] >= 21)
                                         {
-                                            carSpeed = speed * (PINCH_SACLE_PADDING - (int)this.HumanCarCount[human]) / 20 + 1;
+                                            carSpeed = speed * (PINCH_SACLE_PADDING - (int)HumanCarCount[human]) / 20 + 1;
                                         }
                                         if(carSpeed > speed)
                                         {
@@ -1466,343 +1465,343 @@ namespace form
                                         }
                                         speed = carSpeed;
                                     }
-                                    int moveX = this.sintbl[
-                                                    ((int)this.HumanDegree[human] + 90 + 360) * 2 / 3 %
+                                    int moveX = sintbl[
+                                                    ((int)HumanDegree[human] + 90 + 360) * 2 / 3 %
                                                     240] * speed / 100;
                                     int moveY =
-                                        this.costbl[
-                                            ((int)this.HumanDegree[human] + 90 + 360) * 2 / 3 % 240] *
+                                        costbl[
+                                            ((int)HumanDegree[human] + 90 + 360) * 2 / 3 % 240] *
                                         speed / 100;
                                     if(moveX == 38)
                                     {
-                                        this.HumanX[human] = (short)((int)this.HumanX[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        this.HumanY[human] = (short)((int)this.HumanY[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                        HumanX[human] = (short)((int)HumanX[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                        HumanY[human] = (short)((int)HumanY[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
                                         moveX = PINCH_SACLE_PADDING;
                                     }
                                     if(moveX == -38)
                                     {
-                                        this.HumanX[human] = (short)((int)this.HumanX[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        this.HumanY[human] = (short)((int)this.HumanY[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                        HumanX[human] = (short)((int)HumanX[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                        HumanY[human] = (short)((int)HumanY[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
                                         moveX = -40;
                                     }
                                     if(moveY == 38)
                                     {
-                                        this.HumanX[human] = (short)((int)this.HumanX[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        this.HumanY[human] = (short)((int)this.HumanY[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                        HumanX[human] = (short)((int)HumanX[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                        HumanY[human] = (short)((int)HumanY[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
                                         moveY = PINCH_SACLE_PADDING;
                                     }
                                     if(moveY == -38)
                                     {
-                                        this.HumanX[human] = (short)((int)this.HumanX[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        this.HumanY[human] = (short)((int)this.HumanY[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                        HumanX[human] = (short)((int)HumanX[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                        HumanY[human] = (short)((int)HumanY[human] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
                                         moveY = -40;
                                     }
                                     if(moveX == 51)
                                     {
-                                        this.HumanX[human] = (short)((int)this.HumanX[human] / 50 * 50);
-                                        this.HumanY[human] = (short)((int)this.HumanY[human] / 50 * 50);
+                                        HumanX[human] = (short)((int)HumanX[human] / 50 * 50);
+                                        HumanY[human] = (short)((int)HumanY[human] / 50 * 50);
                                         moveX = 50;
                                     }
                                     if(moveX == -51)
                                     {
-                                        this.HumanX[human] = (short)((int)this.HumanX[human] / 50 * 50);
-                                        this.HumanY[human] = (short)((int)this.HumanY[human] / 50 * 50);
+                                        HumanX[human] = (short)((int)HumanX[human] / 50 * 50);
+                                        HumanY[human] = (short)((int)HumanY[human] / 50 * 50);
                                         moveX = -50;
                                     }
                                     if(moveY == 51)
                                     {
-                                        this.HumanX[human] = (short)((int)this.HumanX[human] / 50 * 50);
-                                        this.HumanY[human] = (short)((int)this.HumanY[human] / 50 * 50);
+                                        HumanX[human] = (short)((int)HumanX[human] / 50 * 50);
+                                        HumanY[human] = (short)((int)HumanY[human] / 50 * 50);
                                         moveY = 50;
                                     }
                                     if(moveY == -51)
                                     {
-                                        this.HumanX[human] = (short)((int)this.HumanX[human] / 50 * 50);
-                                        this.HumanY[human] = (short)((int)this.HumanY[human] / 50 * 50);
+                                        HumanX[human] = (short)((int)HumanX[human] / 50 * 50);
+                                        HumanY[human] = (short)((int)HumanY[human] / 50 * 50);
                                         moveY = -50;
                                     }
-                                    this.HumanX[human] += (short)moveX;
-                                    this.HumanY[human] += (short)moveY;
+                                    HumanX[human] += (short)moveX;
+                                    HumanY[human] += (short)moveY;
                                     moved = 1;
                                 }
                             }
                             if(moved == 1)
                             {
-                                this.HumanTempAnime[human]++;
+                                HumanTempAnime[human]++;
                                 int animeWait = 4;
-                                if((int)this.HumanTempAnime[human] >= animeWait * 12)
+                                if((int)HumanTempAnime[human] >= animeWait * 12)
                                 {
-                                    this.HumanTempAnime[human] = 0;
+                                    HumanTempAnime[human] = 0;
                                 }
-                                if(this.CarPoint[(int)this.HumanCarIndex[human]] > 0)
+                                if(CarPoint[(int)HumanCarIndex[human]] > 0)
                                 {
-                                    if(this.CarPoint[(int)this.HumanCarIndex[human]] == 14)
+                                    if(CarPoint[(int)HumanCarIndex[human]] == 14)
                                     {
-                                        this.HumanAnime[human] = (short)(100 +
-                                                                       this.WalkAnime[
-                                                                       (int)this.HumanTempAnime[human] /
+                                        HumanAnime[human] = (short)(100 +
+                                                                       WalkAnime[
+                                                                       (int)HumanTempAnime[human] /
                                                                        animeWait %
                                                                        4] +
                                                                        (360 -
-                                                                        (int)this.HumanDegree[human] +
+                                                                        (int)HumanDegree[human] +
                                                                         90 + 45) % 360 / 90 * 3);
                                     }
-                                    else if(this.CarPoint[(int)this.HumanCarIndex[human]] == 13)
+                                    else if(CarPoint[(int)HumanCarIndex[human]] == 13)
                                     {
-                                        this.HumanAnime[human] = (short)(260 +
-                                                                       this.WalkAnime[
-                                                                       (int)this.HumanTempAnime[human] /
+                                        HumanAnime[human] = (short)(260 +
+                                                                       WalkAnime[
+                                                                       (int)HumanTempAnime[human] /
                                                                        animeWait %
                                                                        4] +
                                                                        (360 -
-                                                                        (int)this.HumanDegree[human] +
+                                                                        (int)HumanDegree[human] +
                                                                         90 + 45) % 360 / 90 * 3);
                                     }
-                                    else if(this.CarPoint[(int)this.HumanCarIndex[human]] == 1)
+                                    else if(CarPoint[(int)HumanCarIndex[human]] == 1)
                                     {
-                                        this.HumanAnime[human] = (short)(121 +
-                                                                       this.WalkAnime[
-                                                                       (int)this.HumanTempAnime[human] /
+                                        HumanAnime[human] = (short)(121 +
+                                                                       WalkAnime[
+                                                                       (int)HumanTempAnime[human] /
                                                                        animeWait %
                                                                        2] +
                                                                        (360 -
-                                                                        (int)this.HumanDegree[human] +
+                                                                        (int)HumanDegree[human] +
                                                                         90 + 45) % 360 / 90 * 3);
                                     }
-                                    else if(this.CarPoint[(int)this.HumanCarIndex[human]] == 2 ||
-                                            this.CarPoint[(int)this.HumanCarIndex[human]] == 3)
+                                    else if(CarPoint[(int)HumanCarIndex[human]] == 2 ||
+                                            CarPoint[(int)HumanCarIndex[human]] == 3)
                                     {
-                                        this.HumanAnime[human] =
-                                            (short)(214 + (360 - (int)this.HumanDegree[human] + 90 + 45) %
+                                        HumanAnime[human] =
+                                            (short)(214 + (360 - (int)HumanDegree[human] + 90 + 45) %
                                                 360 / 90 * 1);
                                     }
-                                    else if(this.CarPoint[(int)this.HumanCarIndex[human]] == 4 ||
-                                            this.CarPoint[(int)this.HumanCarIndex[human]] == 5 ||
-                                            this.CarPoint[(int)this.HumanCarIndex[human]] == 6 ||
-                                            this.CarPoint[(int)this.HumanCarIndex[human]] == 7)
+                                    else if(CarPoint[(int)HumanCarIndex[human]] == 4 ||
+                                            CarPoint[(int)HumanCarIndex[human]] == 5 ||
+                                            CarPoint[(int)HumanCarIndex[human]] == 6 ||
+                                            CarPoint[(int)HumanCarIndex[human]] == 7)
                                     {
-                                        this.HumanAnime[human] =
-                                            (short)(140 + (this.CarPoint[(int)this.HumanCarIndex[human]] - 4) *
+                                        HumanAnime[human] =
+                                            (short)(140 + (CarPoint[(int)HumanCarIndex[human]] - 4) *
                                                 5 +
-                                                this.WalkAnime[(int)this.HumanTempAnime[human] / animeWait %
+                                                WalkAnime[(int)HumanTempAnime[human] / animeWait %
                                                                1] +
-                                                (360 - (int)this.HumanDegree[human] + 90 + 45) % 360 / 90 *
+                                                (360 - (int)HumanDegree[human] + 90 + 45) % 360 / 90 *
                                                 1);
                                     }
-                                    else if(this.CarPoint[(int)this.HumanCarIndex[human]] == 12)
+                                    else if(CarPoint[(int)HumanCarIndex[human]] == 12)
                                     {
-                                        this.HumanAnime[human] =
-                                            (short)(244 + (360 - (int)this.HumanDegree[human] + 90 + 45) %
+                                        HumanAnime[human] =
+                                            (short)(244 + (360 - (int)HumanDegree[human] + 90 + 45) %
                                                 360 / 90 * 1);
                                     }
-                                    else if(this.CarPoint[(int)this.HumanCarIndex[human]] == 8)
+                                    else if(CarPoint[(int)HumanCarIndex[human]] == 8)
                                     {
-                                        this.HumanAnime[human] = (short)(162 + this.KeyAnimeT / 2 % 2 +
+                                        HumanAnime[human] = (short)(162 + KeyAnimeT / 2 % 2 +
                                                                        (360 -
-                                                                        (int)this.HumanDegree[human] +
+                                                                        (int)HumanDegree[human] +
                                                                         90 + 45) % 360 / 90 * 4);
                                     }
-                                    else if(this.CarPoint[(int)this.HumanCarIndex[human]] == 9)
+                                    else if(CarPoint[(int)HumanCarIndex[human]] == 9)
                                     {
-                                        this.HumanAnime[human] = (short)(221 + this.KeyAnimeT / 2 % 2 +
+                                        HumanAnime[human] = (short)(221 + KeyAnimeT / 2 % 2 +
                                                                        (360 -
-                                                                        (int)this.HumanDegree[human] +
+                                                                        (int)HumanDegree[human] +
                                                                         90 + 45) % 360 / 90 * 3);
                                     }
                                 }
-                                else if(this.HumanGyoretu[human] >= 0 &&
-                                        (int)this.GyoretuHuman[(int)this.HumanGyoretu[human]][0] != human)
+                                else if(HumanGyoretu[human] >= 0 &&
+                                        (int)GyoretuHuman[(int)HumanGyoretu[human]][0] != human)
                                 {
-                                    this.HumanAnime[human] = (short)((int)this.WalkAnime
-                                                                   [(int)this.HumanTempAnime[human] / 3 %
-                                                                    4] + (360 - (int)this.HumanDegree[human] +
+                                    HumanAnime[human] = (short)((int)WalkAnime
+                                                                   [(int)HumanTempAnime[human] / 3 %
+                                                                    4] + (360 - (int)HumanDegree[human] +
                                                                           90 + 45) % 360 / 90 * 3);
-                                    if(this.HumanTempAnime[human] >= 36)
+                                    if(HumanTempAnime[human] >= 36)
                                     {
-                                        this.HumanTempAnime[human] = 0;
+                                        HumanTempAnime[human] = 0;
                                     }
                                 }
                                 else
                                 {
-                                    this.HumanAnime[human] = (short)
-                                        ((int)this.WalkAnime[(int)this.HumanTempAnime[human] / animeWait % 4] +
-                                         (360 - (int)this.HumanDegree[human] + 90 + 45) % 360 / 90 * 3);
+                                    HumanAnime[human] = (short)
+                                        ((int)WalkAnime[(int)HumanTempAnime[human] / animeWait % 4] +
+                                         (360 - (int)HumanDegree[human] + 90 + 45) % 360 / 90 * 3);
                                 }
                             }
                             else
                             {
-                                this.HumanAnime[human] = (short)
-                                    ((360 - (int)this.HumanDegree[human] + 90 + 45) % 360 / 90 * 3);
+                                HumanAnime[human] = (short)
+                                    ((360 - (int)HumanDegree[human] + 90 + 45) % 360 / 90 * 3);
                             }
-                            if(currentBill >= 0 && (int)this.KentikuPoint[(int)this.BillKentiku[currentBill]] == 86)
+                            if(currentBill >= 0 && (int)KentikuPoint[(int)BillKentiku[currentBill]] == 86)
                             {
-                                this.HumanAnime[human] = (short)
-                                    (16 + (360 - (int)this.HumanDegree[human] + 90 + 45) % 360 / 90 * 1);
+                                HumanAnime[human] = (short)
+                                    (16 + (360 - (int)HumanDegree[human] + 90 + 45) % 360 / 90 * 1);
                             }
-                            this.ObjecSY[(int)this.HumanObjec[human]] = 26;
+                            ObjecSY[(int)HumanObjec[human]] = 26;
                         }
-                        this.DebugCode = 810;
-                        if(this.HumanMode[human] == 11)
+                        DebugCode = 810;
+                        if(HumanMode[human] == 11)
                         {
-                            this.HumanTime[human]++;
-                            int screenX = (int)this.HumanPX[human][(int)this.HumanPMax[human] - 2] * 60 / 12 / 100 -
-                                          (int)this.HumanPY[human][(int)this.HumanPMax[human] - 2] * 60 / 12 / 100 +
-                                          (int)this.ObjecWX[(int)this.HumanObjec[human]] + 6;
-                            int screenY = (int)this.HumanPX[human][(int)this.HumanPMax[human] - 2] * 30 / 12 / 100 +
-                                          (int)this.HumanPY[human][(int)this.HumanPMax[human] - 2] * 30 / 12 / 100 -
-                                          (int)this.ObjecWY[(int)this.HumanObjec[human]] + 7 -
-                                          (int)this.MapTakasa[
-                                              (int)this.HumanPX[human][(int)this.HumanPMax[human] - 2] / 600][
-                                              (int)this.HumanPY[human][
-                                                  (int)this.HumanPMax[human] - 2] / 600] / 20 * 15;
-                            int stopDistance = (int)this.CarSpeed[(int)this.HumanCarIndex[human]] / 4;
-                            int degree = this.Atan2((int)this.ObjecX[(int)this.HumanObjec[human]],
-                                (int)this.ObjecY[(int)this.HumanObjec[human]], screenX, screenY);
-                            this.HumanDegree[human] = (short)degree;
-                            int flyTime             = (int)this.HumanTime[human];
+                            HumanTime[human]++;
+                            int screenX = (int)HumanPX[human][(int)HumanPMax[human] - 2] * 60 / 12 / 100 -
+                                          (int)HumanPY[human][(int)HumanPMax[human] - 2] * 60 / 12 / 100 +
+                                          (int)ObjecWX[(int)HumanObjec[human]] + 6;
+                            int screenY = (int)HumanPX[human][(int)HumanPMax[human] - 2] * 30 / 12 / 100 +
+                                          (int)HumanPY[human][(int)HumanPMax[human] - 2] * 30 / 12 / 100 -
+                                          (int)ObjecWY[(int)HumanObjec[human]] + 7 -
+                                          (int)MapTakasa[
+                                              (int)HumanPX[human][(int)HumanPMax[human] - 2] / 600][
+                                              (int)HumanPY[human][
+                                                  (int)HumanPMax[human] - 2] / 600] / 20 * 15;
+                            int stopDistance = (int)CarSpeed[(int)HumanCarIndex[human]] / 4;
+                            int degree = Atan2((int)ObjecX[(int)HumanObjec[human]],
+                                (int)ObjecY[(int)HumanObjec[human]], screenX, screenY);
+                            HumanDegree[human] = (short)degree;
+                            int flyTime             = (int)HumanTime[human];
                             if(flyTime >= FUKITYPE_TITLE_GOUKAU)
                             {
                                 flyTime = FUKITYPE_TITLE_GOUKAU;
                             }
-                            int flySpeed = (int)this.CarSpeed[(int)this.HumanCarIndex[human]] * flyTime /
+                            int flySpeed = (int)CarSpeed[(int)HumanCarIndex[human]] * flyTime /
                                            FUKITYPE_TITLE_GOUKAU;
-                            int flyX = this.sintbl[(degree + 90 + 360) * 2 / 3 % 240] * flySpeed / 1000;
-                            int flyY = this.costbl[(degree + 90 + 360) * 2 / 3 % 240] * flySpeed / 1000;
-                            if(this.Distan((int)this.ObjecX[(int)this.HumanObjec[human]],
-                                   (int)this.ObjecY[(int)this.HumanObjec[human]], screenX, screenY) > stopDistance)
+                            int flyX = sintbl[(degree + 90 + 360) * 2 / 3 % 240] * flySpeed / 1000;
+                            int flyY = costbl[(degree + 90 + 360) * 2 / 3 % 240] * flySpeed / 1000;
+                            if(Distan((int)ObjecX[(int)HumanObjec[human]],
+                                   (int)ObjecY[(int)HumanObjec[human]], screenX, screenY) > stopDistance)
                             {
-                                this.ObjecX[(int)this.HumanObjec[human]] += (short)flyX;
-                                this.ObjecY[(int)this.HumanObjec[human]] += (short)flyY;
+                                ObjecX[(int)HumanObjec[human]] += (short)flyX;
+                                ObjecY[(int)HumanObjec[human]] += (short)flyY;
                             }
-                            if(this.Distan((int)this.ObjecX[(int)this.HumanObjec[human]],
-                                   (int)this.ObjecY[(int)this.HumanObjec[human]], screenX, screenY) <= stopDistance)
+                            if(Distan((int)ObjecX[(int)HumanObjec[human]],
+                                   (int)ObjecY[(int)HumanObjec[human]], screenX, screenY) <= stopDistance)
                             {
-                                this.HumanPNow[human] = (sbyte)((int)this.HumanPMax[human] - 2);
-                                this.HumanX[human] =
-                                    (short)((int)this.HumanPX[human][(int)this.HumanPNow[human]]);
-                                this.HumanY[human] =
-                                    (short)((int)this.HumanPY[human][(int)this.HumanPNow[human]]);
-                                this.HumanAverageX[human]
-                                [this.HumanAverageX[0].Length - 1] = 0;
-                                this.HumanAverageY[human]
-                                [this.HumanAverageX[0].Length - 1] = 0;
-                                this.HumanMode[human] = 1;
+                                HumanPNow[human] = (sbyte)((int)HumanPMax[human] - 2);
+                                HumanX[human] =
+                                    (short)((int)HumanPX[human][(int)HumanPNow[human]]);
+                                HumanY[human] =
+                                    (short)((int)HumanPY[human][(int)HumanPNow[human]]);
+                                HumanAverageX[human]
+                                [HumanAverageX[0].Length - 1] = 0;
+                                HumanAverageY[human]
+                                [HumanAverageX[0].Length - 1] = 0;
+                                HumanMode[human] = 1;
                             }
                         }
-                        this.DebugCode = 820;
-                        this.ObjecWX[(int)this.HumanObjec[human]] = 16;
-                        this.ObjecWY[(int)this.HumanObjec[human]] = 29;
-                        for(index = 0; index < this.HumanAverageX[0].Length - 1; index++)
+                        DebugCode = 820;
+                        ObjecWX[(int)HumanObjec[human]] = 16;
+                        ObjecWY[(int)HumanObjec[human]] = 29;
+                        for(index = 0; index < HumanAverageX[0].Length - 1; index++)
                         {
-                            this.HumanAverageX[human][index] =
-                                this.HumanAverageX[human][index + 1];
-                            this.HumanAverageY[human][index] =
-                                this.HumanAverageY[human][index + 1];
+                            HumanAverageX[human][index] =
+                                HumanAverageX[human][index + 1];
+                            HumanAverageY[human][index] =
+                                HumanAverageY[human][index + 1];
                         }
                         
-                        if(this.HumanMode[human] == 11)
+                        if(HumanMode[human] == 11)
                         {
-                            if(this.CarPoint[(int)this.HumanCarIndex[human]] == 8)
+                            if(CarPoint[(int)HumanCarIndex[human]] == 8)
                             {
-                                this.HumanAnime[human] = (short)(162 + this.KeyAnimeT / 2 % 2 +
+                                HumanAnime[human] = (short)(162 + KeyAnimeT / 2 % 2 +
                                                                (360 -
-                                                                (int)this.HumanDegree[human] + 90) %
+                                                                (int)HumanDegree[human] + 90) %
                                                                360 / 90 * 4);
                             }
-                            if(this.CarPoint[(int)this.HumanCarIndex[human]] == 9)
+                            if(CarPoint[(int)HumanCarIndex[human]] == 9)
                             {
-                                this.HumanAnime[human] = (short)(221 + this.KeyAnimeT / 2 % 2 +
+                                HumanAnime[human] = (short)(221 + KeyAnimeT / 2 % 2 +
                                                                (360 -
-                                                                (int)this.HumanDegree[human] + 90) %
+                                                                (int)HumanDegree[human] + 90) %
                                                                360 / 90 * 3);
                             }
                         }
                         else
                         {
-                            this.HumanAverageX[human][this.HumanAverageX[0].Length - 1] = (short)
-                                ((int)this.HumanX[human] * 60 / 12 / 100 -
-                                 (int)this.HumanY[human] * 60 / 12 / 100 +
-                                 (int)this.ObjecWX[(int)this.HumanObjec[human]] + 6);
-                            this.HumanAverageY[human][this.HumanAverageX[0].Length - 1] = (short)
-                                ((int)this.HumanX[human] * 30 / 12 / 100 +
-                                 (int)this.HumanY[human] * 30 / 12 / 100 -
-                                 (int)this.ObjecWY[(int)this.HumanObjec[human]] + 7 + this.TakasaY(human));
+                            HumanAverageX[human][HumanAverageX[0].Length - 1] = (short)
+                                ((int)HumanX[human] * 60 / 12 / 100 -
+                                 (int)HumanY[human] * 60 / 12 / 100 +
+                                 (int)ObjecWX[(int)HumanObjec[human]] + 6);
+                            HumanAverageY[human][HumanAverageX[0].Length - 1] = (short)
+                                ((int)HumanX[human] * 30 / 12 / 100 +
+                                 (int)HumanY[human] * 30 / 12 / 100 -
+                                 (int)ObjecWY[(int)HumanObjec[human]] + 7 + this.TakasaY(human));
                             if(
-                                (int)this.HumanAverageX[human]
-                                [this.HumanAverageX[0].Length - 1] - 50 <=
-                                (int)this.HumanAverageX[human]
-                                [this.HumanAverageX[0].Length - 2] &&
-                                (int)this.HumanAverageX[human]
-                                [this.HumanAverageX[0].Length - 1] + 50 >=
-                                (int)this.HumanAverageX[human]
-                                [this.HumanAverageX[0].Length - 2] &&
-                                (int)this.HumanAverageY[human]
-                                [this.HumanAverageX[0].Length - 1] - 50 <=
-                                (int)this.HumanAverageY[human]
-                                [this.HumanAverageX[0].Length - 2] &&
-                                (int)this.HumanAverageY[human]
-                                [this.HumanAverageX[0].Length - 1] + 50 >=
-                                (int)this.HumanAverageY[human]
-                                [this.HumanAverageX[0].Length - 2])
+                                (int)HumanAverageX[human]
+                                [HumanAverageX[0].Length - 1] - 50 <=
+                                (int)HumanAverageX[human]
+                                [HumanAverageX[0].Length - 2] &&
+                                (int)HumanAverageX[human]
+                                [HumanAverageX[0].Length - 1] + 50 >=
+                                (int)HumanAverageX[human]
+                                [HumanAverageX[0].Length - 2] &&
+                                (int)HumanAverageY[human]
+                                [HumanAverageX[0].Length - 1] - 50 <=
+                                (int)HumanAverageY[human]
+                                [HumanAverageX[0].Length - 2] &&
+                                (int)HumanAverageY[human]
+                                [HumanAverageX[0].Length - 1] + 50 >=
+                                (int)HumanAverageY[human]
+                                [HumanAverageX[0].Length - 2])
                             {
                             }
                             else
                             {
-                                for(index = 0; index < this.HumanAverageX[0].Length - 1; index++)
+                                for(index = 0; index < HumanAverageX[0].Length - 1; index++)
                                 {
-                                    this.HumanAverageX[human][index] =
-                                        this.HumanAverageX[human][this.HumanAverageX[0].Length - 1];
-                                    this.HumanAverageY[human][index] =
-                                        this.HumanAverageY[human][this.HumanAverageX[0].Length - 1];
+                                    HumanAverageX[human][index] =
+                                        HumanAverageX[human][HumanAverageX[0].Length - 1];
+                                    HumanAverageY[human][index] =
+                                        HumanAverageY[human][HumanAverageX[0].Length - 1];
                                 }
                             }
                             int sumX = 0;
                             int sumY = 0;
-                            for(index = 0; index < this.HumanAverageX[0].Length; index++)
+                            for(index = 0; index < HumanAverageX[0].Length; index++)
                             {
-                                sumX += (int)this.HumanAverageX[human][index];
-                                sumY += (int)this.HumanAverageY[human][index];
+                                sumX += (int)HumanAverageX[human][index];
+                                sumY += (int)HumanAverageY[human][index];
                             }
-                            sumX /= this.HumanAverageX[0].Length;
-                            sumY /= this.HumanAverageY[0].Length;
-                            if((int)this.HumanZX[human] == 0 && (int)this.HumanZY[human] == 0)
+                            sumX /= HumanAverageX[0].Length;
+                            sumY /= HumanAverageY[0].Length;
+                            if((int)HumanZX[human] == 0 && (int)HumanZY[human] == 0)
                             {
-                                this.ObjecX[(int)this.HumanObjec[human]] = (short)sumX;
-                                this.ObjecY[(int)this.HumanObjec[human]] = (short)sumY;
+                                ObjecX[(int)HumanObjec[human]] = (short)sumX;
+                                ObjecY[(int)HumanObjec[human]] = (short)sumY;
                             }
                             else
                             {
-                                this.ObjecX[(int)this.HumanObjec[human]] =
-                                    (short)((int)this.HumanZX[human]);
-                                this.ObjecY[(int)this.HumanObjec[human]] =
-                                    (short)((int)this.HumanZY[human]);
+                                ObjecX[(int)HumanObjec[human]] =
+                                    (short)((int)HumanZX[human]);
+                                ObjecY[(int)HumanObjec[human]] =
+                                    (short)((int)HumanZY[human]);
                             }
                         }
                     }
-                    this.DebugCode = 830;
-                    if((int)this.HumanMountAnime[human] >= 24 && (int)this.HumanMountAnime[human] < 28 &&
-                       this.CarPoint[(int)this.HumanCarIndex[human]] == 11)
+                    DebugCode = 830;
+                    if((int)HumanMountAnime[human] >= 24 && (int)HumanMountAnime[human] < 28 &&
+                       CarPoint[(int)HumanCarIndex[human]] == 11)
                     {
-                        this.DebugCode = 832;
-                        this.HumanMountX[human] = this.ObjecX[(int)this.HumanObjec[human]];
-                        this.HumanMountY[human] = this.ObjecY[(int)this.HumanObjec[human]];
-                        this.DebugCode = 834;
+                        DebugCode = 832;
+                        HumanMountX[human] = ObjecX[(int)HumanObjec[human]];
+                        HumanMountY[human] = ObjecY[(int)HumanObjec[human]];
+                        DebugCode = 834;
                     }
-                    this.DebugCode = 836;
-                    if((int)this.HumanMountAnime[human] >= 24 && (int)this.HumanMountAnime[human] < 28 &&
-                       this.CarPoint[(int)this.HumanCarIndex[human]] == FUKITYPE_TITLE_GOUKAU)
+                    DebugCode = 836;
+                    if((int)HumanMountAnime[human] >= 24 && (int)HumanMountAnime[human] < 28 &&
+                       CarPoint[(int)HumanCarIndex[human]] == FUKITYPE_TITLE_GOUKAU)
                     {
-                        this.DebugCode = 838;
-                        this.HumanMountX[human] = this.ObjecX[(int)this.HumanObjec[human]];
-                        this.HumanMountY[human] = (short)((
-                            int)this.ObjecY[
-                            (int)this.HumanObjec[human]] - 1);
-                        this.DebugCode = 840;
+                        DebugCode = 838;
+                        HumanMountX[human] = ObjecX[(int)HumanObjec[human]];
+                        HumanMountY[human] = (short)((
+                            int)ObjecY[
+                            (int)HumanObjec[human]] - 1);
+                        DebugCode = 840;
                     }
-                    this.DebugCode = 850;
+                    DebugCode = 850;
                 }
             }
-            this.DebugCode = 15000;
+            DebugCode = 15000;
         }
     }
 }

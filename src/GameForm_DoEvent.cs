@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using bririlin.form;
 using bririlin;
 using bririlin.common;
 using bririlin.common.cfg;

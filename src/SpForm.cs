@@ -1,6 +1,5 @@
 namespace form
 {
-	using Assets.Scripts.data;
 	using bririlin.common.cfg;
 	using bririlin.unity.io;
 	using bririlin.unity.ui;

@@ -1,22 +1,14 @@
-using app;
 using bririlin.common.cfg;
 using bririlin.unity;
 using bririlin.unity.ui;
 using bririlin.unity.util;
-using dalviren.panel;
 using System;
 using System.Collections.Generic;
-using unity.ui;
 using UnityEngine;
 using java.lang;
-using huqiang.Data;
-using huqiang.UI;
 using data;
-using bririlin.graphics;
-using bririlin.util;
 using java.io;
 using java.util;
-using java.util.concurrent;
 
 namespace form
 {
@@ -375,7 +367,7 @@ namespace form
 				GameForm.ModeFormZenkai = -1;
 				if (this.canvas_.CheckKeyRepeat(131072))
 				{
-					this.select_ = (this.select_ - 1 + this.CONFIG_NAMES.Length) % this.CONFIG_NAMES.Length;
+					this.select_ = (this.select_ - 1 + CONFIG_NAMES.Length) % CONFIG_NAMES.Length;
 					if (Language.GetLanguageCode() != "ja-JP" && Language.GetLanguageCode() != "en-US" && this.select_ == CONFIG_CURRENCY)
 					{
 						this.select_--;
@@ -383,14 +375,14 @@ namespace form
 				}
 				if (this.canvas_.CheckKeyRepeat(524288))
 				{
-					this.select_ = (this.select_ + 1) % this.CONFIG_NAMES.Length;
+					this.select_ = (this.select_ + 1) % CONFIG_NAMES.Length;
 					if (Language.GetLanguageCode() != "ja-JP" && Language.GetLanguageCode() != "en-US" && this.select_ == CONFIG_CURRENCY)
 					{
 						this.select_++;
 					}
 				}
-				int touchValue = this.GetTouchValue(this.CONFIG_VALUES[this.select_], 0);
-				if (this.CONFIG_VALUE_REVERSE[this.select_])
+				int touchValue = this.GetTouchValue(CONFIG_VALUES[this.select_], 0);
+				if (CONFIG_VALUE_REVERSE[this.select_])
 				{
 					touchValue = (touchValue + 1) % 2;
 				}
@@ -412,17 +404,17 @@ namespace form
 					{
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							touchValue = (touchValue - 1 + this.CONFIG_VALUE_MAX[this.select_]) % this.CONFIG_VALUE_MAX[this.select_];
+							touchValue = (touchValue - 1 + CONFIG_VALUE_MAX[this.select_]) % CONFIG_VALUE_MAX[this.select_];
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							touchValue = (touchValue + 1) % this.CONFIG_VALUE_MAX[this.select_];
+							touchValue = (touchValue + 1) % CONFIG_VALUE_MAX[this.select_];
 						}
 					}
 				}
 				if (num != touchValue)
 				{
-					if (this.CONFIG_VALUE_REVERSE[this.select_])
+					if (CONFIG_VALUE_REVERSE[this.select_])
 					{
 						touchValue = (touchValue + 1) % 2;
 					}
@@ -437,7 +429,7 @@ namespace form
 							touchValue = app_.GetOrientation();
 						}
 					}
-					this.SetTouchValue(this.CONFIG_VALUES[this.select_], touchValue);
+					this.SetTouchValue(CONFIG_VALUES[this.select_], touchValue);
 				}
 				if (this.canvas_.CheckKeyPulse(4194304))
 				{

@@ -1,16 +1,10 @@
 namespace form
 {
-using util;
 using data;
-using dataexpand;
-using img;
 using java.lang;
-using apdat;
-using kfw;
-using kfw.panel;
 using UnityEngine;
 
-public class SubForm : MyFormBase {
+public partial class SubForm : MyFormBase {
 
 	public bool Update2()
 	{

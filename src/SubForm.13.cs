@@ -1,8 +1,6 @@
 namespace form
 {
 	using cfg;
-	using guide;
-	using inputbox;
 	using java.lang;
 	using bririlin.unity.form;
 	using bririlin.unity.graphics;
@@ -11,8 +9,6 @@ namespace form
 	using bririlin.unity.surface;
 	using bririlin.unity.ui;
 	using bririlin.unity.util;
-	using bririlin.unity.util.io;
-	using bririlin.unity.util.sound;
 	using main;
 	using surface;
 	using System;
@@ -21,46 +17,27 @@ namespace form
 	using UnityEngine;
 	using bririlin.unity.m3d4.util3d;
 	
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 		
-		public const int TYPE_TEST = 10;
 		
-		public const int TYPE_TEST2 = 11;
 		
-		public const int TYPE_SAVE_MENU = 12;
 		
-		public const int TITLE_HEIGHT = 16;
 		
-		private AppData apdat_ = null;
 		
-		private bririlin.unity.ui.Canvas canvas_ = null;
 		
-		private FormManager formMan_ = null;
 		
-		public int type_ = 0;
 
-		private int scrollValue_ = 0;
 		
-		private int select_ = 0;
 
-		private int frame_ = 0;
 
-		private int[][] menus_ = null;
 
-		internal bool touchDragCamera_ = false;
 
-		internal bool touchBuildDrag_ = false;
 		
-		internal int TDragOn = 0;
 		
-		internal int TDragStart = 0;
 		
-		public int result_ = 0;
 
-		internal Vector3D touchCameraSpeed_ = new Vector3D();
 
-		internal FastVector touchCameraPoint_ = new FastVector();
 		
 		public static int GetBoxFooterY(int boxBottom)
 		{
@@ -82,27 +59,6 @@ namespace form
 			menus_ = array;
 		}
 		
-		private static readonly int[][] configData_ = new int[][]
-		{
-			new int[]{ 0, 3, 64, 1 },
-			new int[]{ 3, 2, 65, 1 },
-			new int[]{ 6, 7, 66, 1 },
-			new int[]{ 5, 9, 67, 1 },
-			new int[]{ 4, 3, 68, 1 },
-			new int[]{ 13, 9, 69, 1 },
-			new int[]{ 10, 7, 70, 1 },
-			new int[]{ 17, 9, 71, 1 },
-			new int[]{ 15, 3, 79, 0 },
-			new int[]{ 7, 2, 72, 1 },
-			new int[]{ 36, 7, 45, 1 },
-			new int[]{ 0, 3, 64, 0 },
-			new int[]{ 19, 7, 77, 0 },
-			new int[]{ 22, 9, 78, 0 },
-			new int[]{ 9, 7, 63, 1 },
-			new int[]{ 1, 7, 110, 0 },
-			new int[]{ 17, 9, 71, 0 },
-			new int[]{ 25, 2, 109, 1 }
-		};
 		
 		private void DrawMenu(bririlin.unity.ui.Graphics g, int type)
 		{
@@ -155,7 +111,7 @@ namespace form
 				{
 					g.SetColor(60, 40, 10);
 				}
-				g.DrawString(MyFormBase.LF("11,-2,+1"), MyFormBase.LT(T_Menu[j]), tx + 10, ty + 20 - 19 + 27 * j + 12 + 7 - 11);
+				g.DrawString(LF("11,-2,+1"), MyFormBase.LT(T_Menu[j]), tx + 10, ty + 20 - 19 + 27 * j + 12 + 7 - 11);
 			}
 			canvas_.SetLinearFilterEnable(linearFilterEnable);
 			g.DrawImage(GameForm.imgMain, tx - 52 + 120 + GameForm.KeyAnimeT / 7 % 2, ty + 20 - 19 + TStatusY * 27 + 4, 66, 0, 16, 10);

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using bririlin.common.cfg;
-using bririlin.unity.animation;
-using bririlin.unity.effect;
 using bririlin.unity.form;
-using bririlin.unity.system;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 

@@ -2,6 +2,7 @@ using java.lang;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using main;
+using surface;
 
 namespace form
 {

@@ -1,6 +1,6 @@
 namespace form
 {
-	public class SubForm : MyFormBase {
+	public partial class SubForm : MyFormBase {
 		private void _draw4(bririlin.unity.ui.Graphics g) {
 			bool useYenSymbol = main.AppData.GetInstance().sysSave_.ints[13] == 1;
 			string str;

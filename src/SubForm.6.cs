@@ -3,6 +3,7 @@ using bririlin.unity.ui;
 using bririlin.unity.surface;
 using bririlin.unity.util;
 using main;
+using surface;
 public partial class SubForm : MyFormBase {
 	private void _draw5(Graphics g) {
 		bool stTen = AppData.GetInstance().sysSave_.ints[13]==1;

@@ -346,7 +346,7 @@ namespace form
                                                 TalkingDataGA.DoSDKCallQuit();
                                                 return true;
                                             }
-                                            this.dialog_ = this.MakeDialog("ゲームを終了します", "はい\tいいえ", 1);
+                                            this.dialog_ = MakeDialog("ゲームを終了します", "はい\tいいえ", 1);
                                             return this.Push(this.dialog_);
                                         }
                                     }
@@ -358,7 +358,7 @@ namespace form
                         {
                             if (this.apdat_.IsPushSoftLabel(11))
                             {
-                                this.dialog_ = this.MakeDialog((Config.APPLI_TYPE != 0 ? string.Empty : "ゲームを終了して\n") + "サンプルサイトへ接続します", "はい\tいいえ");
+                                this.dialog_ = MakeDialog((Config.APPLI_TYPE != 0 ? string.Empty : "ゲームを終了して\n") + "サンプルサイトへ接続します", "はい\tいいえ");
                                 this.dialog_.dialogId_ = 99;
                                 return this.Push(this.dialog_);
                             }
@@ -408,13 +408,13 @@ namespace form
                                 if (GameForm.StatusY == 1)
                                 {
                                     this.result_ = 1;
-                                    this.dialog_ = this.MakeDialog("今のセーブデータに\n上書きされます", "はい\tいいえ", 1);
+                                    this.dialog_ = MakeDialog("今のセーブデータに\n上書きされます", "はい\tいいえ", 1);
                                     return this.Push(this.dialog_);
                                 }
                                 if (GameForm.StatusY == 2)
                                 {
                                     this.result_ = 2;
-                                    this.dialog_ = this.MakeDialog("今のセーブデータは\n消えてしまいます", "はい\tいいえ", 1);
+                                    this.dialog_ = MakeDialog("今のセーブデータは\n消えてしまいます", "はい\tいいえ", 1);
                                     return this.Push(this.dialog_);
                                 }
                             }
