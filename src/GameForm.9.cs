@@ -1,7 +1,6 @@
 using java.lang;
 
 using bririlin.common.cfg;
-using bririlin.common.io;
 using UnityEngine;
 using System;
 namespace form

@@ -1,0 +1,13 @@
+// Stand-in for the Unity engine's Debug log: writes to standard error.
+using System;
+
+namespace UnityEngine
+{
+    public class Debug
+    {
+        public static void LogWarning(object message)
+        {
+            Console.Error.WriteLine("Warning: " + (message == null ? "Null" : message.ToString()));
+        }
+    }
+}

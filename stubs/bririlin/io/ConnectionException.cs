@@ -1,0 +1,20 @@
+// Stand-in for the maker's framework (bririlin): a failed HTTP connection and its status (-1 when no answer came).
+using System;
+
+namespace bririlin.unity.io
+{
+    public class ConnectionException : Exception
+    {
+        private readonly int status_;
+
+        public ConnectionException(int status, string message, Exception cause) : base(message, cause)
+        {
+            status_ = status;
+        }
+
+        public int GetStatus()
+        {
+            return status_;
+        }
+    }
+}
