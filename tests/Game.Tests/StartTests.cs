@@ -25,10 +25,27 @@ namespace Game.Tests
             Assert.Equal(0, (int) run.Get("form.GameForm.ModeForm"));
             Assert.Equal("テスト財閥", (string) run.Get("form.GameForm.ZaibatuName"));
             Assert.Equal(0, (int) run.Get("form.GameForm.TownIndex"));
-            Assert.True((int) run.Get("form.GameForm.HumanMax") > 0);
+            Assert.Equal("はじめ", (string) run.Get("form.GameForm.ZyuminName")[0]);
+            Assert.True((int) run.Get("form.GameForm.HumanEnabled")[0] > 0);
             string screen = run.Screen();
             Assert.Contains("セーブ", screen);
             Assert.Contains("メニュー", screen);
+        }
+    
+        [Fact]
+        public void LiteRefusesOtherMapsAndBannedNames()
+        {
+            GameRun run = new GameRun();
+            run.Do(GameRun.ToSetup.Replace("key A\nwait 2\nkey A", "key A\nwait 2\nkey DOWN\nwait 2\nkey A"), "key A", "wait 3");
+            Assert.Contains("このLite版では最初のマップ", run.Screen());
+            run.Do("key A", "wait 3");
+            Assert.Contains("ニューゲーム", run.Screen());
+            Assert.Equal(21, (int) run.Get("form.GameForm.ModeForm"));
+
+            run.Do("key UP", "wait 2", "key A", "wait 2", "text 大shit", "key A", "wait 3");
+            Assert.Contains("不可使用禁用词，请重试", run.Screen());
+            run.Do("key A", "wait 3");
+            Assert.NotEqual("大shit", (string) run.Get("form.GameForm.ZaibatuName"));
         }
     }
 }

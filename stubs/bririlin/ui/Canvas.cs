@@ -13,6 +13,7 @@ namespace bririlin.unity.ui {
         private int state_;
         private int pulse_;
         private int repeat_;
+        private int consumed_;
         private readonly int[] held_ = new int[32];
         private int repeatInterval_ = 10;
         private int doubleInterval_ = 4;
@@ -66,14 +67,22 @@ namespace bririlin.unity.ui {
             pulse_ &= ~decided_;
             repeat_ &= ~decided_;
             pressed_ = 0;
+            consumed_ = 0;
+        }
+
+        // A press is one event: once a check has taken it, later checks in the same frame do not see it again.
+        private bool Take(int keys, int key) {
+            int hit = keys & key & ~consumed_;
+            consumed_ |= hit;
+            return hit != 0;
         }
 
         public bool CheckKeyPulse(int key) {
-            return (pulse_ & key) != 0;
+            return Take(pulse_, key);
         }
 
         public bool CheckKeyRepeat(int key) {
-            return (repeat_ & key) != 0;
+            return Take(repeat_, key);
         }
 
         public bool CheckKeyState(int key) {
