@@ -228,6 +228,7 @@ namespace form
             formMan_ = FormManager.GetInstance();
             canvas_.DecideKeyState();
             frame_ = 0;
+            SetSoftLabel(AppData.softLabels_[configData_[type_][0]], AppData.softLabels_[configData_[type_][1]], null, null);
 
             if (type_ == TYPE_MAIN_MENU)
             {
