@@ -1461,6 +1461,8 @@ namespace form
             ResetOffscreen();
             PointerX = TileSX(cx, cy) + 30;
             PointerY = TileSY(cx, cy) + 15;
+            GameWidth = surface.SurfaceManager.view_.GetGameWidth(); // the view at 100 % (GameForm.Init), before a drawing sets it
+            GameHeight = surface.SurfaceManager.view_.GetGameHeight();
             CameraControl();
         }
     }
