@@ -944,6 +944,9 @@ namespace form
                 }
             }
             if (t >= stay) {
+                if (m == 3) {
+                    main.AppData.GetInstance().frmGame_.SerchJobChange(h);
+                }
                 HumanActionMode[h] = 0;
                 HumanActionTime[h] = 0;
                 HumanMode[h] = 0;
