@@ -7,7 +7,8 @@ namespace UnityEngine
     {
         public static void LogWarning(object message)
         {
-            Console.Error.WriteLine("Warning: " + (message == null ? "Null" : message.ToString()));
+            Exception e = message as Exception;
+            Console.Error.WriteLine("Warning: " + (message == null ? "Null" : e != null ? e.Message : message.ToString()));
         }
     }
 }

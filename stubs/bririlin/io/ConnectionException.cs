@@ -16,5 +16,11 @@ namespace bririlin.unity.io
         {
             return status_;
         }
+
+        // As Java's Throwable.toString(), which the callers print: the class name and the message, no stack trace.
+        public override string ToString()
+        {
+            return GetType().FullName + ": " + Message;
+        }
     }
 }

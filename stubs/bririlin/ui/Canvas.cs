@@ -175,6 +175,12 @@ namespace bririlin.unity.ui {
 
         public void ImeOnBlock(string text, int mode, int type) {
             Console.WriteLine("[IME] " + text);
+            string[] lines = (text ?? "").Split('\n');
+            for (int i = 0; i < lines.Length; i++) {
+                if (lines[i].Trim().Length > 0) {
+                    Graphics.pending_.Add(new Graphics.DrawnText(lines[i], 0, 14 * i));
+                }
+            }
         }
 
         public static void VersionUp(string url) {

@@ -1,4 +1,5 @@
 // Stand-in for the maker's framework (bririlin): the phone's native message box; it prints its text and shows it in the next frame's texts.
+// A yes/no box is answered Yes when the select key is down as it opens, No otherwise.
 using System;
 
 namespace bririlin.unity.ui {
@@ -30,7 +31,10 @@ namespace bririlin.unity.ui {
                     Graphics.pending_.Add(new Graphics.DrawnText(lines[i], 0, 14 * i));
                 }
             }
-            return (type_ == DIALOG_YESNO || type_ == DIALOG_YESNOCANCEL) ? BUTTON_NO : BUTTON_OK;
+            if (type_ == DIALOG_YESNO || type_ == DIALOG_YESNOCANCEL) {
+                return (Canvas.GetInstance().GetKeypadState() & (1 << 20)) != 0 ? BUTTON_YES : BUTTON_NO;
+            }
+            return BUTTON_OK;
         }
     }
 }
