@@ -106,10 +106,32 @@ namespace Game.Tests
             throw new ArgumentException(path);
         }
 
+        public int ModeForm
+        {
+            get { return (int) Get("form.GameForm.ModeForm"); }
+        }
+
+        // Closes windows and the menu with C until the map is back.
+        public void ToMap()
+        {
+            for (int i = 0; i < 4 && (ModeForm != 0 || (int) Get("form.GameForm.ModeMenu") != 0); i++) Do("key C", "wait 2");
+        }
+
+        // Main menu row by tap (C on the map: 0 建築, 1 研究, 2 データ, 3 全体マップ, 4 システム, …), then a row of its
+        // submenu (drawn from 10 px above the row) by tap.
+        public void Menu(int row, int sub = -1)
+        {
+            int top = row == 0 ? 22 : 59 + 27 * (row - 1);
+            Do("key C", "wait 3", "tap 60 " + (top + 13), "wait 2");
+            if (sub >= 0) Do("tap 140 " + (top - 10 + (sub == 0 ? 18 : 50 + 27 * (sub - 1))), "wait 2");
+        }
+
         // From boot through the title and the setup of a new game on slot 1, to the town with its opening talk read.
         public static GameRun NewTown(string name = "テスト財閥")
         {
             GameRun run = new GameRun();
+            run.Do("until ｾｰﾌﾞﾃﾞｰﾀ1");
+            run.Get("form.GameForm.Rnd").SetSeed(1L); // the same town and the same chances in every run
             run.Do(StartNewGame(name));
             return run;
         }

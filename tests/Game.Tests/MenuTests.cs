@@ -5,39 +5,22 @@ namespace Game.Tests
     // The main menu (C on the map) and the windows it leads to, through keys and taps on their touch areas.
     public class MenuTests
     {
-        private static int Mf(GameRun run)
-        {
-            return (int) run.Get("form.GameForm.ModeForm");
-        }
-
-        private static void ToMap(GameRun run)
-        {
-            for (int i = 0; i < 4 && (Mf(run) != 0 || (int) run.Get("form.GameForm.ModeMenu") != 0); i++) run.Do("key C", "wait 2");
-        }
-
-        // Main menu items by tap: 0 建築, 1 研究, 2 データ, 3 全体マップ, 4 システム; then a submenu row by tap.
-        private static void Open(GameRun run, int item, int row = -1)
-        {
-            run.Do("key C", "wait 3", "tap 60 " + (item == 0 ? 40 : 72 + 27 * (item - 1)), "wait 2");
-            if (row >= 0) run.Do("tap 140 " + (item == 4 ? 150 + 27 * row : 90 + 27 * row), "wait 2");
-        }
-
         [Fact]
         public void BuildWindowTabsDetailAndCell()
         {
             GameRun run = GameRun.NewTown();
-            Open(run, 0);
-            Assert.Equal(1, Mf(run));
+            run.Menu(0);
+            Assert.Equal(1, run.ModeForm);
             Assert.Contains("破壊", run.Screen());
             run.Do("key RIGHT", "wait 2");
             Assert.Contains("広場", run.Screen());
             run.Do("tap 120 110", "wait 2");
             Assert.Equal(1, (int) run.Get("form.GameForm.FormX"));
             run.Do("key L", "wait 2");
-            Assert.Equal(35, Mf(run));
+            Assert.Equal(35, run.ModeForm);
             Assert.Contains("建物情報", run.Screen());
             run.Do("key A", "wait 2");
-            Assert.Equal(1, Mf(run));
+            Assert.Equal(1, run.ModeForm);
             run.Do("tap 150 160", "wait 2", "tap 150 160", "wait 2");
             Assert.Equal(0, (int) run.Get("form.GameForm.ModeMenu"));
             Assert.Equal(1, (int) run.Get("form.GameForm.PointerMode"));
@@ -48,12 +31,12 @@ namespace Game.Tests
         {
             GameRun run = GameRun.NewTown();
             Assert.Equal(-1, (int) run.AppData.sysSave_.ints[6]);
-            Open(run, 4, 0);
-            Assert.Equal(15, Mf(run));
+            run.Menu(4, 0);
+            Assert.Equal(15, run.ModeForm);
             Assert.Contains("ゲームセーブ完了", run.Screen());
             Assert.NotEqual(-1, (int) run.AppData.sysSave_.ints[6]);
             run.Do("key A", "wait 2");
-            Assert.Equal(0, Mf(run));
+            Assert.Equal(0, run.ModeForm);
         }
 
         [Fact]
@@ -61,8 +44,8 @@ namespace Game.Tests
         {
             GameRun run = GameRun.NewTown();
             dynamic app = run.AppData;
-            Open(run, 4, 1);
-            Assert.Equal(3, Mf(run));
+            run.Menu(4, 1);
+            Assert.Equal(3, run.ModeForm);
             Assert.Contains("設定変更", run.Screen());
             run.Do("key RIGHT", "wait 2", "key DOWN", "key RIGHT", "wait 2", "key DOWN", "key RIGHT", "wait 2",
                 "key DOWN", "key LEFT", "wait 2", "key DOWN", "key RIGHT", "wait 2", "key DOWN", "key RIGHT", "wait 2");
@@ -84,31 +67,31 @@ namespace Game.Tests
             run.Do("key UP", "wait 2", "key RIGHT", "wait 2");
             Assert.Equal(1, (int) app.save_.ints[1]);
             run.Do("key C", "wait 2");
-            Assert.Equal(0, Mf(run));
+            Assert.Equal(0, run.ModeForm);
         }
 
         [Fact]
         public void HelpPages()
         {
             GameRun run = GameRun.NewTown();
-            Open(run, 4, 2);
-            Assert.Equal(7, Mf(run));
+            run.Menu(4, 2);
+            Assert.Equal(7, run.ModeForm);
             Assert.Contains("遊び方 1/36", run.Screen());
             run.Do("key A", "wait 2");
             Assert.Contains("遊び方 2/36", run.Screen());
             run.Do("key LEFT", "key LEFT", "wait 2");
             Assert.Equal(35, (int) run.Get("form.GameForm.HelpX"));
             run.Do("key C", "wait 2");
-            Assert.Equal(0, Mf(run));
+            Assert.Equal(0, run.ModeForm);
         }
 
         [Fact]
         public void HighScoreIsForTheFullVersion()
         {
             GameRun run = GameRun.NewTown();
-            Open(run, 4, 3);
-            Assert.Equal(8, Mf(run));
-            Assert.NotEqual(91, Mf(run));
+            run.Menu(4, 3);
+            Assert.Equal(8, run.ModeForm);
+            Assert.NotEqual(91, run.ModeForm);
             run.Do("key A", "wait 2");
             Assert.Contains("ハイスコア機能は正式版でご利用いただけます!!", string.Join("", (string[]) run.Get("form.GameForm.KaiwaLine")));
         }
@@ -117,16 +100,16 @@ namespace Game.Tests
         public void QuitAsksAndEndsOnYes()
         {
             GameRun run = GameRun.NewTown();
-            Open(run, 4, 4);
-            Assert.Equal(15, Mf(run));
+            run.Menu(4, 4);
+            Assert.Equal(15, run.ModeForm);
             Assert.Contains("ゲームを終了します", run.Screen());
             run.Do("key A", "wait 2");
-            Assert.Equal(0, Mf(run));
+            Assert.Equal(0, run.ModeForm);
             Assert.False(run.Ended);
-            Open(run, 4, 4);
+            run.Menu(4, 4);
             run.Do("key C", "wait 2");
-            Assert.Equal(0, Mf(run));
-            Open(run, 4, 4);
+            Assert.Equal(0, run.ModeForm);
+            run.Menu(4, 4);
             run.Do("tap 80 249", "wait 2");
             Assert.True(run.Ended);
         }
@@ -134,43 +117,43 @@ namespace Game.Tests
         public void DataWindowsAndWholeMap()
         {
             GameRun run = GameRun.NewTown();
-            Open(run, 2);
-            Assert.Equal(16, Mf(run));
+            run.Menu(2);
+            Assert.Equal(16, run.ModeForm);
             Assert.Contains("職業一覧", run.Screen());
             run.Do("tap 140 90", "wait 2");
-            Assert.Equal(19, Mf(run));
+            Assert.Equal(19, run.ModeForm);
             Assert.Contains("住民表 1/3", run.Screen());
             int cameraX = (int) run.Get("form.GameForm.CameraX");
             run.Do("key A", "wait 10");
-            Assert.Equal(0, Mf(run));
+            Assert.Equal(0, run.ModeForm);
             Assert.NotEqual(cameraX, (int) run.Get("form.GameForm.CameraX"));
-            Open(run, 2, 1);
-            Assert.Equal(11, Mf(run));
+            run.Menu(2, 1);
+            Assert.Equal(11, run.ModeForm);
             Assert.Contains("テスト財閥の情報 1/3", run.Screen());
             run.Do("tap 170 230", "wait 2");
-            Assert.Equal(30, Mf(run));
+            Assert.Equal(30, run.ModeForm);
             Assert.Contains("会社地価ランキング TOP10", run.Screen());
-            ToMap(run);
-            Open(run, 2, 2);
-            Assert.Equal(17, Mf(run));
+            run.ToMap();
+            run.Menu(2, 2);
+            Assert.Equal(17, run.ModeForm);
             Assert.Contains("子会社がありません", run.Screen());
-            ToMap(run);
-            Open(run, 2, 3);
-            Assert.Equal(32, Mf(run));
+            run.ToMap();
+            run.Menu(2, 3);
+            Assert.Equal(32, run.ModeForm);
             Assert.Contains("フリーター", run.Screen());
-            ToMap(run);
-            Open(run, 2, 4);
-            Assert.Equal(28, Mf(run));
+            run.ToMap();
+            run.Menu(2, 4);
+            Assert.Equal(28, run.ModeForm);
             run.Do("key RIGHT", "wait 2");
             Assert.Contains("専門街辞典 2/24", run.Screen());
-            ToMap(run);
-            Open(run, 3);
-            Assert.Equal(4, Mf(run));
+            run.ToMap();
+            run.Menu(3);
+            Assert.Equal(4, run.ModeForm);
             int pointerX = (int) run.Get("form.GameForm.PointerX");
             run.Do("key RIGHT", "wait 2");
             Assert.Equal(pointerX + 30, (int) run.Get("form.GameForm.PointerX"));
             run.Do("key A", "wait 2");
-            Assert.Equal(0, Mf(run));
+            Assert.Equal(0, run.ModeForm);
         }
     }
 }
