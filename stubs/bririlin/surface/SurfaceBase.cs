@@ -13,8 +13,6 @@ namespace bririlin.unity.surface
         public bool registTouch;
         public List<TouchComponent> Components = new List<TouchComponent>();
 
-        private int x_;
-        private int y_;
         private int width_ = 480;
         private int height_ = 800;
         private int scaleRatio_ = 100;
@@ -42,14 +40,15 @@ namespace bririlin.unity.surface
             }
         }
 
+        // The surface fills the screen from its top left corner.
         public int GetX()
         {
-            return x_;
+            return 0;
         }
 
         public int GetY()
         {
-            return y_;
+            return 0;
         }
 
         public int GetWidth()
