@@ -994,8 +994,8 @@ namespace form
             int[] moto = { m0, m1, m2, m3 };
             int shown = 0;
             for (int i = 0; i < 4; i++) {
-                ZyuminParaNow_[z][i] = (short)Math.Max(1, Math.Min(100, ZyuminParaNow_[z][i] + now[i]));
-                ZyuminParaMoto[z][i] = (short)Math.Max(1, Math.Min(100, ZyuminParaMoto[z][i] + moto[i]));
+                ZyuminParaNow_[z][i] = (short)main.AppData.Clamp(ZyuminParaNow_[z][i] + now[i], 1, 100);
+                ZyuminParaMoto[z][i] = (short)main.AppData.Clamp(ZyuminParaMoto[z][i] + moto[i], 1, 100);
                 if (shown == 0 && now[i] != 0) {
                     CallFuki(1, i, now[i], 40, HumanObjec[h]);
                     shown = 1;
@@ -1174,10 +1174,10 @@ namespace form
             int[] s = { s0, s1, s2, s3 };
             int[] ken = { k0, k1, k2, k3 };
             for (int i = 0; i < 4; i++) {
-                KentikuUpSeikaku[k][i] = (sbyte)Math.Max(-100, Math.Min(100, KentikuUpSeikaku[k][i] + s[i]));
-                KentikuUpKenkyu[k][i] = (sbyte)Math.Max(-5, Math.Min(5, KentikuUpKenkyu[k][i] + ken[i]));
+                KentikuUpSeikaku[k][i] = (sbyte)main.AppData.Clamp(KentikuUpSeikaku[k][i] + s[i], -100, 100);
+                KentikuUpKenkyu[k][i] = (sbyte)main.AppData.Clamp(KentikuUpKenkyu[k][i] + ken[i], -5, 5);
             }
-            KentikuUpHanbai[k] = (sbyte)Math.Max(-30, Math.Min(30, KentikuUpHanbai[k] + hanbai));
+            KentikuUpHanbai[k] = (sbyte)main.AppData.Clamp(KentikuUpHanbai[k] + hanbai, -30, 30);
         }
 
         // research points the town needs (kind 0..3) or money (kind 4) to research kentiku k
@@ -1233,13 +1233,13 @@ namespace form
                 }
             }
             per += JobSkill[ZyuminJobIndex[z]] / 10;
-            return Math.Max(0, Math.Min(100, per));
+            return main.AppData.Clamp(per, 0, 100);
         }
 
         // a number with thousands separators
         internal static string JG(int n)
         {
-            return n.ToString("#,0", System.Globalization.CultureInfo.InvariantCulture);
+            return Comma(n);
         }
 
         // ---------------------------------------------------------------- towns
