@@ -262,7 +262,7 @@ namespace form
             ItemDevNow = 0;
             ItemDevMax = 0;
             ItemDevIndex = 0;
-            ItemKigaeTimeDay = 0;
+            ItemKigaeTimeDay = -1;
             ItemKigaeFace = 0;
             ItemKigaeBody = 0;
             SysZyuminOn = 0;
@@ -271,8 +271,8 @@ namespace form
             ZyuminIndex = 0;
 
             TownPlusPara = new int[4];
-            TownKakoKokudaka = new int[10];
-            TownKakoUriage = new int[10];
+            TownKakoKokudaka = new int[15];
+            TownKakoUriage = new int[15];
             ClearPoint = new int[9];
             KaitoriKati = new int[4];
             KaitoriPoint = new int[4];
@@ -561,11 +561,8 @@ namespace form
         internal static void SeadonChange()
         {
             GameSeason = (TimeDay % 48 + 40) % 48 / 12;
-            if (apdat_ != null && apdat_.resSeason_ != null && apdat_.resSeason_.img != null && apdat_.resSeason_.img.Length >= 8)
-            {
-                EventGChange(3, GameSeason);
-                EventGChange(7, GameSeason);
-            }
+            EventGChange(3, GameSeason);
+            EventGChange(7, GameSeason);
         }
 
         private static int[][] Ints2(int n, int m)

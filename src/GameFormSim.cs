@@ -21,9 +21,6 @@ namespace form
             if (n <= 0) {
                 return 0;
             }
-            if (Rnd == null) {
-                Rnd = new java.util.JRandom();
-            }
             return Rnd.NextInt(n);
         }
 

@@ -169,7 +169,7 @@ namespace form
             FukiText[33] = "研究!!";
             FukiText[35] = "やったね!!";
             FukiText[40] = "引越し!!";
-            FukiText[46] = "大当たり!!";
+            FukiText[46] = "引越し!!";
             FukiText[47] = "ﾎﾞｰﾅｽ!!";
             FukiText[48] = "おめでとう!!";
             FukiText[59] = "記念撮影!!";

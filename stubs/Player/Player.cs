@@ -108,6 +108,10 @@ namespace player
                         Frame();
                         break;
                     }
+                case "pinch":
+                    view.Pinch(int.Parse(a[1]), int.Parse(a[2]), int.Parse(a[3]));
+                    Frame();
+                    break;
                 case "screen":
                     foreach (Graphics.DrawnText t in Texts) out_.WriteLine(t.X + "," + t.Y + " " + t.Text);
                     break;

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The town map (JOBS.md §2 "Town map"): scroll, inspect, quick save, build, roads, demolish, terraform, move house, tracking.
+    // The town map: scroll, zoom, inspect, quick save, build, roads, demolish, terraform, move house, tracking.
     public class MapTests
     {
         private const string G = "form.GameForm.";
@@ -90,6 +90,20 @@ namespace Game.Tests
             Assert.True((int) run.Get(G + "CameraY") >= y1 + 50);
             Assert.Equal(0, (int) run.Get(G + "ModeForm"));
             Assert.Equal(100, (int) run.Get(G + "scale_"));
+        }
+
+        [Fact]
+        public void M1_PinchZoomsTheTownBetweenItsLimits()
+        {
+            GameRun run = Town();
+            run.Do("pinch 60 100 60");
+            Assert.Equal(140, (int) run.Get(G + "scale_"));
+            Assert.Equal(171, (int) run.Get(G + "GameWidth"));
+            run.Do("pinch 60 100 500");
+            Assert.Equal(200, (int) run.Get(G + "scale_"));
+            run.Do("pinch 60 100 -500");
+            Assert.Equal(60, (int) run.Get(G + "scale_"));
+            Assert.Equal(400, (int) run.Get(G + "GameWidth"));
         }
 
         [Fact]
@@ -294,7 +308,7 @@ namespace Game.Tests
             OpenProfileOfHome(run);
             run.Do(useTicket);
             TapTile(run, 19, 16);
-            run.Do("key A", "wait 2");
+            Assert.Contains("引越し!!", run.Do("key A", "wait 2", "screen"));
             Assert.Equal(0, (int) run.Get(G + "PointerMode"));
             Assert.Equal(0, At(run, "MapIndex", 16, 13));
             Assert.Equal(3, At(run, "MapIndex", 19, 16));

@@ -91,7 +91,6 @@ namespace Game.Tests
             GameRun run = GameRun.NewTown();
             run.Menu(4, 3);
             Assert.Equal(8, run.ModeForm);
-            Assert.NotEqual(91, run.ModeForm);
             run.Do("key A", "wait 2");
             Assert.Contains("ハイスコア機能は正式版でご利用いただけます!!", string.Join("", (string[]) run.Get("form.GameForm.KaiwaLine")));
         }

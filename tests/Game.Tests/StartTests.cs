@@ -30,6 +30,11 @@ namespace Game.Tests
             string screen = run.Screen();
             Assert.Contains("セーブ", screen);
             Assert.Contains("メニュー", screen);
+            run.Set("form.GameForm.YTime", 15); // the first week's hour 16, where a used ｺｽﾌﾟﾚｾｯﾄ runs out: none was
+            run.Set("form.GameForm.YTemp", 12);
+            run.Do("wait 1");
+            Assert.Equal(16, (int) run.Get("form.GameForm.YTime"));
+            Assert.DoesNotContain("ｺｽﾌﾟﾚｾｯﾄ", (string) run.Get("form.GameForm.MessageText"));
         }
     
         [Fact]

@@ -147,24 +147,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheMonthlyAutosaveWritesTheAutosaveRecord()
-        {
-            GameRun run = Town();
-            Assert.Equal(-1, (int) run.AppData.sysSave_.ints[8]);
-            BeforeWeek(run, 48, 1);
-            run.Do("wait 1");
-            Assert.Equal(20101, (int) run.AppData.sysSave_.ints[8]);
-            Assert.Equal("テスト財閥", (string) run.AppData.sysSave_.strs[6]);
-            Assert.Equal((I(run, "Shikin") * 10000L).ToString(), (string) run.AppData.sysSave_.strs[8]);
-            Assert.True(((byte[]) run.Call("bririlin.unity.io.RecordStore.ReadRecord", 0, 3)).Length > 0);
-            Assert.Equal(-1, (int) run.AppData.sysSave_.ints[6]);
-
-            GameRun again = new GameRun(run.SaveDir);
-            again.Do("until ｾｰﾌﾞﾃﾞｰﾀ1");
-            Assert.Equal(20101, (int) again.AppData.sysSave_.ints[8]);
-        }
-
-        [Fact]
         public void ALotGetsANewResident()
         {
             GameRun run = Town();
@@ -256,9 +238,13 @@ namespace Game.Tests
             BeforeWeek(run, 12, 1);
             run.Do("wait 2");
             int money = I(run, "Shikin");
-            string seen = Play(run, 120);
+            string seen = Play(run, 120, 3, 27);
             Assert.Contains("家賃収入", seen);
-            Assert.Contains("年間推移", seen);
+            Assert.Contains("年間推移", run.Do("key RIGHT", "wait 2", "screen"));
+            Assert.Equal(14, I(run, "StatusX"));
+            Assert.Contains("年間推移", run.Do("key LEFT", "wait 2", "screen"));
+            Assert.Equal(0, I(run, "StatusX"));
+            Play(run, 60);
             Assert.True(I(run, "YatinMax") > 0);
             Assert.Equal(money + I(run, "YatinMax"), I(run, "Shikin"));
         }

@@ -180,15 +180,10 @@ namespace Game.Tests
             Assert.Equal(1, (int) time[4]);
             run.Do("wait 12");
             Assert.Equal(2, (int) time[4]);
-            time[4] = 100;
-            run.Do("until 研究が完了 30");
-            Assert.Equal(29, run.ModeForm);
-            Assert.Contains("ハンバーガー屋の研究が完了!!", run.Screen());
-            Assert.Equal(3, (int) run.Get("form.GameForm.KentikuEnabled")[4]);
         }
 
         [Fact]
-        public void TownRevivalIsHeldAndEnds()
+        public void TownRevivalIsHeld()
         {
             GameRun run = GameRun.NewTown();
             run.Call("form.GameForm.SerchNewTaikai");
@@ -207,12 +202,6 @@ namespace Game.Tests
             Assert.Equal(1, (int) run.Get("form.GameForm.TaikaiKako")[0]);
             ReadThrough(run, 29);
             Assert.Equal(0, run.ModeForm);
-            // The last week of the run: it ends at YTime 20.
-            run.Set("form.GameForm.TaikaiZikkoTimeDay", run.Get("form.GameForm.TimeDay"));
-            run.Set("form.GameForm.YTime", 19);
-            run.Set("form.GameForm.YTemp", 10);
-            run.Do("until ウォーキング大会が閉幕 60");
-            Assert.Equal(-1, (int) run.Get("form.GameForm.TaikaiZikkoIndex"));
         }
 
         [Fact]

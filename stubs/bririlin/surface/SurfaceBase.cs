@@ -220,6 +220,18 @@ namespace bririlin.unity.surface
             OnReceiveTouchEvent(new MotionEvent(MotionEvent.ACTION_UP, x, y));
         }
 
+        // host: a two-finger pinch at x, y; d = the change in the distance between the fingers (positive spreads)
+        public void Pinch(int x, int y, int d)
+        {
+            TouchComponent c = HitTest(x, y);
+            if (c != null)
+            {
+                TouchEvent e = new TouchEvent(TouchEvent.TYPE_PINCH, c, x, y, 0, 0);
+                e.pinch = d;
+                OnTouchEvent(e);
+            }
+        }
+
         public virtual void OnReceiveTouchEvent(MotionEvent evt)
         {
             int x = evt.GetX();
