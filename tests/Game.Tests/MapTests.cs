@@ -101,6 +101,7 @@ namespace Game.Tests
             Assert.Equal(171, (int) run.Get(G + "GameWidth"));
             run.Do("pinch 60 100 500");
             Assert.Equal(200, (int) run.Get(G + "scale_"));
+            Assert.Contains("17 0 0 0 240 400", run.Do("wait 1", "touches")); // the map's touch area is still the screen
             run.Do("pinch 60 100 -500");
             Assert.Equal(60, (int) run.Get(G + "scale_"));
             Assert.Equal(400, (int) run.Get(G + "GameWidth"));

@@ -1,4 +1,4 @@
-// Stand-in for the maker's framework (bririlin): an offscreen image that the game's render delegates draw into when it is drawn.
+// Stand-in for the maker's framework (bririlin): an offscreen image that the game's render delegates draw into at the start of the frame after it is drawn.
 using bririlin.unity.ui;
 
 namespace bririlin.unity.graphics {
@@ -12,8 +12,6 @@ namespace bririlin.unity.graphics {
         private readonly LayoutFunc layout_;
         private readonly Graphics g_ = new Graphics();
         private readonly Graphics staticG_ = new Graphics();
-        private long frame_ = -1;
-        private bool rendering_;
         private int[] staticsTransform_ = new int[5];
 
         public bririlin.unity.ui.Image Image { get; private set; }
@@ -38,26 +36,15 @@ namespace bririlin.unity.graphics {
             if (Image == null || (int) Image.GetWidth() != w || (int) Image.GetHeight() != h) {
                 Image = new bririlin.unity.ui.Image(w, h);
                 Image.prepare_ = Render;
-                frame_ = -1;
             }
         }
 
         private void Render() {
-            if (rendering_ || frame_ == Graphics.frame_) {
-                return;
-            }
             Relayout();
-            frame_ = Graphics.frame_;
-            Graphics prev = Graphics.current_;
-            rendering_ = true;
-            try {
-                g_.Reset((int) Image.GetWidth(), (int) Image.GetHeight());
-                Graphics.current_ = g_;
-                render_(g_, this);
-            } finally {
-                rendering_ = false;
-                Graphics.current_ = prev;
-            }
+            g_.Reset((int) Image.GetWidth(), (int) Image.GetHeight());
+            Graphics.current_ = g_;
+            render_(g_, this);
+            Graphics.current_ = null;
         }
 
         public void RenderStatics() {

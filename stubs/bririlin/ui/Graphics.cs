@@ -12,7 +12,7 @@ namespace bririlin.unity.ui {
 
         public static List<DrawnText> Texts = new List<DrawnText>();
         internal static List<DrawnText> pending_ = new List<DrawnText>();
-        internal static long frame_;
+        internal static HashSet<Action> marked_ = new HashSet<Action>();
         internal static Graphics current_;
         private static bool autoTextLayout_;
 
@@ -35,7 +35,10 @@ namespace bririlin.unity.ui {
             Texts.Clear();
             Texts.AddRange(pending_);
             pending_.Clear();
-            frame_++;
+            foreach (Action render in marked_) {
+                render();
+            }
+            marked_.Clear();
         }
 
         internal static void Record(string text, int x, int y) {

@@ -37,8 +37,8 @@ namespace bririlin.unity.ui {
         }
 
         internal void Prepare() {
-            if (!disposed_) {
-                prepare_?.Invoke();
+            if (!disposed_ && prepare_ != null) {
+                Graphics.marked_.Add(prepare_);
             }
         }
 
