@@ -129,6 +129,8 @@ namespace form
 			ChangeState(0);
 			error_ = null;
 			regist_ = null;
+			this.loadMax_ = 1;
+			this.loadCnt_ = 0;
 			th_ = new JThread(this);
 			th_.Start();
 			return true;
