@@ -107,7 +107,7 @@ namespace form
 					}
 					if (num8 >= 5 || Rndm(40) == 0)
 					{
-						if (Shikin >= (int)JobKyuyo[t] * 3 && (int)ZyuminJobIndex[(int)HumanZyumin[t]] != k && JobEnabled[k] == 0)
+						if (Shikin >= (int)JobKyuyo[k] * 3 && (int)ZyuminJobIndex[(int)HumanZyumin[t]] != k && JobEnabled[k] == 0)
 						{
 							if (k == JobIndexPoint[5] && (array2[32] > 0 || array2[31] > 0 || array2[41] > 0 || array2[42] > 0))
 							{
@@ -461,7 +461,7 @@ namespace form
 			i = 0;
 			while (i < JobMax)
 			{
-				if (JobPointMax[JobIndexPoint[i]] > 0 && JobPoint[i] >= 5)
+				if (JobPointMax[JobPoint[i]] > 0 && JobPoint[i] >= 5)
 				{
 					num3++;
 				}

@@ -541,7 +541,7 @@ namespace form
                     i = 0;
                     while (i < GameForm.JobMax)
                     {
-                        if (GameForm.JobPointMax[GameForm.JobIndexPoint[i]] > 0 && GameForm.JobPoint[i] >= 5)
+                        if (GameForm.JobPointMax[GameForm.JobPoint[i]] > 0 && GameForm.JobPoint[i] >= 5)
                         {
                             jobCount++;
                         }

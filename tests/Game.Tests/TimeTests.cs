@@ -201,6 +201,13 @@ namespace Game.Tests
             for (int p = 0; p < 4; p++) para[0][p] = 100;
             run.Get(G + "HumanChokin")[0] = 0;
             var jobs = run.Get(G + "JobEnabled");
+            for (int f = 0; f < 600; f += 20)
+            {
+                run.Set(G + "Shikin", 50); // less than three months of either job's pay
+                Play(run, 20, 20);
+            }
+            Assert.Equal(0, (int) jobs[11] + (int) jobs[13]);
+            run.Set(G + "Shikin", 1000);
             string seen = "";
             for (int f = 0; f < 1000 && (int) jobs[11] + (int) jobs[13] == 0; f += 20)
             {
