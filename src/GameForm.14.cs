@@ -289,7 +289,7 @@ namespace form
 					{
 						j = 1;
 					}
-					if (MapCheck(X1, Y1, X1 + SerchAroundX[i], Y1 + SerchAroundY[i], TMode, i, j) > 0)
+					if (MapCheck(X1, Y1, X1 + SerchAroundX[i], Y1 + SerchAroundY[i], TMode, i + 1, j) > 0)
 					{
 						ListX[ListNowMax] = (sbyte) X1;
 						ListY[ListNowMax] = (sbyte) Y1;
