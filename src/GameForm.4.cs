@@ -592,7 +592,8 @@ namespace form
 						int kh = 200-menuHiY;
 						kh = kh+21;
 						
-						DrawFukiInfo(g, 0, kw, kh, form.GameForm.HumanChokin[form.GameForm.TList[0]], keimousi_);
+						if (form.GameForm.TListMax > 0)
+							DrawFukiInfo(g, 0, kw, kh, form.GameForm.HumanChokin[form.GameForm.TList[0]], keimousi_);
 						
 					}
 					else //ビル
