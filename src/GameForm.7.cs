@@ -854,7 +854,7 @@ namespace form
 											i = 0;
 											while (i <= KentikuX - KentikuX2)
 											{
-												SimFence(KentikuX - i, KentikuY, PointerIndex - 0x5A, 0);
+												SimFence(KentikuX - i, KentikuY, 0, 0);
 												i = i + 1;
 											}
 										}
