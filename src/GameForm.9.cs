@@ -1962,6 +1962,7 @@ namespace form
 										EventNextShikinMode = 4;
 										ZyuminNewPoint = 2;
 										BillIndex = SimKentiku(77, (int)BillPointX[pointX], (int)BillPointY[pointX], 0, 0, (int)ObjecHanten[(int)BillObjec[pointX]]);
+										HumanIndex = (int)BillHuman[BillIndex];
 										CallFuki(0, 25, 0, 50, (int)BillObjec[BillIndex]);
 										ZyuminNewPoint = 0;
 										AddEvent(2, HumanIndex, 0);
