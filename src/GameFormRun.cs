@@ -213,7 +213,7 @@ namespace form
                                                 {
                                                     meetRoute = this.SerchRoad(human, (int)HumanX[human] / 600,
                                                         (int)HumanY[human] / 600, BillPointX[targetBill],
-                                                        BillPointY[targetBill], 0, 0, 0);
+                                                        BillPointY[targetBill], 0, 0, 1);
                                                 }
                                                 if(homeRoute >= 0)
                                                 {
@@ -858,7 +858,7 @@ namespace form
                             }
                         }
                         DebugCode = 770;
-                        if(HumanMode[human] == 0 && BillKouzi[(int)HumanHome[human]] == 0 &&
+                        if(HumanMode[human] == 0 && HumanHome[human] >= 0 && BillKouzi[(int)HumanHome[human]] == 0 &&
                            Rndm(FUKITYPE_TITLE_GOUKAU) == 0)
                         {
                             DebugCode = 771;
