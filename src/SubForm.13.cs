@@ -275,6 +275,15 @@ namespace form
 				break;
 			case 1179648:
 			{
+				this.siteClickState_ = 0;
+				if (PlayerPrefs.HasKey("isclick"))
+				{
+					this.siteClickState_ = 1;
+				}
+				else
+				{
+					PlayerPrefs.SetInt("isclick", 1);
+				}
 				JThread jthread = new JThread(new ThreadStart(this.OnClick));
 				jthread.Start();
 				UnityEngine.Application.OpenURL(GameDefines.ButtonsURL_SeltSite);
@@ -286,19 +295,13 @@ namespace form
 			}
 		}
 		
+		private int siteClickState_;
+		
 		private void OnClick()
 		{
 			try
 			{
-				int num = 0;
-				if (PlayerPrefs.HasKey("isclick"))
-				{
-					num = 1;
-				}
-				else
-				{
-					PlayerPrefs.SetInt("isclick", 1);
-				}
+				int num = this.siteClickState_;
 				string arg_76_0 = "&channel=" + ThirdPartyPlatform.ChannelId;
 				string arg_8B_0 = "&pid=" + GameDefines.GAME_ID;
 				string arg_B6_0 = "&roleid=" + Singleton<Globals>.Instance.MGameDataManager.MActorData.PlayerID;
