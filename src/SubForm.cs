@@ -216,7 +216,7 @@ namespace form
             form.textLay_.SetSpeed(3000);
             form.textLay_.SetColor(Graphics.GetColorOfRGB(7, 7, 7));
             form.textLay_.SetLineSpace(4);
-            form.textLay_.SetText(text);
+            form.textLay_.SetText(form.textAry_[form.textIdx_]);
             return form;
         }
 
