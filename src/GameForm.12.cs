@@ -214,7 +214,7 @@ namespace form {
                             ObjecCY[ObjecIndex] = (short)((MountFence(TX + J3, TY + L) - 1) % 4 * 48);
                           } else if (MapTakasa[TX + J3][TY + L] % 20 == 4) {
                             ObjecY[ObjecIndex] = (short)(ObjecY[ObjecIndex] + 9);
-                            ObjecWY[ObjecIndex] = (short)FUKITYPE_TITLE_GOUKAU;
+                            ObjecWY[ObjecIndex] = 10;
                             ObjecSY[ObjecIndex] = (short)8;
                             ObjecCX[ObjecIndex] = (short)(32 + (MountFence(TX + J3, TY + L) - 1) / 4 * 64);
                             ObjecCY[ObjecIndex] = (short)((MountFence(TX + J3, TY + L) - 1) % 4 * 48 + 38);
@@ -228,7 +228,7 @@ namespace form {
                             ObjecCY[ObjecIndex] = (short)((MountFence(TX + J3, TY + L) - 1) % 4 * 48);
                           } else if (MapTakasa[TX + J3][TY + L] % 20 == 3) {
                             ObjecY[ObjecIndex] = (short)(ObjecY[ObjecIndex] + 9);
-                            ObjecWY[ObjecIndex] = (short)FUKITYPE_TITLE_GOUKAU;
+                            ObjecWY[ObjecIndex] = 10;
                             ObjecSY[ObjecIndex] = (short)8;
                             ObjecCX[ObjecIndex] = (short)(0 + (MountFence(TX + J3, TY + L) - 1) / 4 * 64);
                             ObjecCY[ObjecIndex] = (short)((MountFence(TX + J3, TY + L) - 1) % 4 * 48 + 38);
@@ -242,7 +242,7 @@ namespace form {
                             ObjecCY[ObjecIndex] = (short)((MountFence(TX + J3, TY + L) - 1) % 4 * 48);
                           } else if (MapTakasa[TX + J3][TY + L] % 20 == 4) {
                             ObjecY[ObjecIndex] = (short)(ObjecY[ObjecIndex] + 9);
-                            ObjecWY[ObjecIndex] = (short)FUKITYPE_TITLE_GOUKAU;
+                            ObjecWY[ObjecIndex] = 10;
                             ObjecSY[ObjecIndex] = (short)8;
                             ObjecCX[ObjecIndex] = (short)(32 + (MountFence(TX + J3, TY + L) - 1) / 4 * 64);
                             ObjecCY[ObjecIndex] = (short)((MountFence(TX + J3, TY + L) - 1) % 4 * 48 + 38);
@@ -256,7 +256,7 @@ namespace form {
                             ObjecCY[ObjecIndex] = (short)((MountFence(TX + J3, TY + L) - 1) % 4 * 48);
                           } else if (MapTakasa[TX + J3][TY + L] % 20 == 3) {
                             ObjecY[ObjecIndex] = (short)(ObjecY[ObjecIndex] + 9);
-                            ObjecWY[ObjecIndex] = (short)FUKITYPE_TITLE_GOUKAU;
+                            ObjecWY[ObjecIndex] = 10;
                             ObjecSY[ObjecIndex] = (short)8;
                             ObjecCX[ObjecIndex] = (short)(0 + (MountFence(TX + J3, TY + L) - 1) / 4 * 64);
                             ObjecCY[ObjecIndex] = (short)((MountFence(TX + J3, TY + L) - 1) % 4 * 48 + 38);
@@ -345,7 +345,7 @@ namespace form {
               if (MapIndex[TX + J3][TY + L] == 0 && MapTakasa[TX + J3][TY + L] % 20 == 9) {
                 AddObjec((TX + J3) * 30 - (TY + L - 1) * 30 - 4, (TX + J3) * 15 + (TY + L - 1) * 15 - MapTakasa[TX + J3][TY + L] / 20 * 15 - 8 - 1, 65, 102, 5, 36, 18, 0, 4, TX + J3, TY + L, 1);
               }
-              if (MapIndex[TX + J3][TY + L] == 0 && MapTakasa[TX + J3][TY + L] % 20 == FUKITYPE_TITLE_GOUKAU) {
+              if (MapIndex[TX + J3][TY + L] == 0 && MapTakasa[TX + J3][TY + L] % 20 == 10) {
                 AddObjec((TX + J3) * 30 - (TY + L - 1) * 30 - 2, (TX + J3) * 15 + (TY + L - 1) * 15 - MapTakasa[TX + J3][TY + L] / 20 * 15 - 8 - 1, 65, 102, 5, 36, 18, 0, 4, TX + J3, TY + L, 1);
               }
             }

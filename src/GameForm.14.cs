@@ -903,9 +903,9 @@ namespace form
 				if (HumanEnabled[i] == 1)
 				{
 					JobPointMax[JobPoint[ZyuminJobIndex[HumanZyumin[i]]]]++;
-					if (JobSkill[ZyuminJobIndex[HumanZyumin[i]]] < FUKITYPE_TITLE_GOUKAU)
+					if (JobSkill[ZyuminJobIndex[HumanZyumin[i]]] < 10)
 					{
-						JobSkill[ZyuminJobIndex[HumanZyumin[i]]] = FUKITYPE_TITLE_GOUKAU;
+						JobSkill[ZyuminJobIndex[HumanZyumin[i]]] = 10;
 					}
 				}
 			}

@@ -114,7 +114,7 @@ namespace form
 				SoftLabelTemp2 = "戻る";
 
 			}
-			else if (ModeForm == FUKITYPE_TITLE_GOUKAU && (KentikuMode[BillKentiku[BillIndex]] == 2 || KentikuMode[BillKentiku[BillIndex]] == 3))
+			else if (ModeForm == 10 && (KentikuMode[BillKentiku[BillIndex]] == 2 || KentikuMode[BillKentiku[BillIndex]] == 3))
 			{ // 会社詳細
 				SoftLabelTemp1 = "改名";
 				SoftLabelTemp2 = "戻る";

@@ -32,13 +32,13 @@ namespace form
                         {
                             HumanAnime[t] = (short)(0 + dir * 3);
                         }
-                        if (time == FUKITYPE_TITLE_GOUKAU)
+                        if (time == 10)
                         {
                             HumanAnime[t] = (short)(2 + dir * 3);
                         }
-                        if (time >= FUKITYPE_TITLE_GOUKAU && time <= 19)
+                        if (time >= 10 && time <= 19)
                         {
-                            ObjecTakasa[obj] = (short)bounce[time - FUKITYPE_TITLE_GOUKAU];
+                            ObjecTakasa[obj] = (short)bounce[time - 10];
                         }
                         if (time == 14)
                         {
@@ -204,7 +204,7 @@ namespace form
                             }
                         }
                     }
-                    else if (point == 11 || point == FUKITYPE_TITLE_GOUKAU)
+                    else if (point == 11 || point == 10)
                     {
                         int baseAnime = (point == 11) ? 190 : 200;
                         if (time == 2)
@@ -271,9 +271,9 @@ namespace form
                 int dropPoint = CarPoint[HumanCarIndex[t]];
                 if (dropPoint == 14 || dropPoint == 13)
                 {
-                    if (time >= FUKITYPE_TITLE_GOUKAU && time <= 19)
+                    if (time >= 10 && time <= 19)
                     {
-                        ObjecTakasa[obj] = (short)bounce[time - FUKITYPE_TITLE_GOUKAU];
+                        ObjecTakasa[obj] = (short)bounce[time - 10];
                     }
                     if (time == 15)
                     {
@@ -291,7 +291,7 @@ namespace form
                 else if (dropPoint == 1 || dropPoint == 2 || dropPoint == 3 || dropPoint == 12 || (dropPoint >= 4 && dropPoint <= 7))
                 {
                     bool walking = dropPoint >= 4 && dropPoint <= 7;
-                    if (time == FUKITYPE_TITLE_GOUKAU)
+                    if (time == 10)
                     {
                         if (dropPoint == 1)
                         {
@@ -306,16 +306,16 @@ namespace form
                             HumanAnime[t] = (short)(240 + dir * 1);
                         }
                     }
-                    if (time >= FUKITYPE_TITLE_GOUKAU && time < 22)
+                    if (time >= 10 && time < 22)
                     {
-                        HumanMountX[t] = ObjecX[obj] + (time - FUKITYPE_TITLE_GOUKAU);
+                        HumanMountX[t] = ObjecX[obj] + (time - 10);
                         if (walking)
                         {
                             HumanMountY[t] = ObjecY[obj];
                         }
                         else
                         {
-                            HumanMountY[t] = ObjecY[obj] - 6 + (time - FUKITYPE_TITLE_GOUKAU) / 2;
+                            HumanMountY[t] = ObjecY[obj] - 6 + (time - 10) / 2;
                         }
                         HumanMountZY[t] = 0;
                     }
@@ -325,7 +325,7 @@ namespace form
                         HumanMountY[t] = ObjecY[obj];
                         HumanMountZY[t] = 1;
                     }
-                    if (time >= FUKITYPE_TITLE_GOUKAU && time < 34)
+                    if (time >= 10 && time < 34)
                     {
                         HumanMountAnime[t] = (short)(0 + WalkAnime[(time - 2) / 4 % 4] + dir * 3);
                     }
@@ -336,7 +336,7 @@ namespace form
                         finished = true;
                     }
                 }
-                else if (dropPoint == 8 || dropPoint == 9 || dropPoint == 11 || dropPoint == FUKITYPE_TITLE_GOUKAU)
+                else if (dropPoint == 8 || dropPoint == 9 || dropPoint == 11 || dropPoint == 10)
                 {
                     bool winged = dropPoint == 8 || dropPoint == 9;
                     int step = (dropPoint == 8) ? 4 : (dropPoint == 9 ? 3 : 1);
@@ -356,7 +356,7 @@ namespace form
                             HumanAnime[t] = (short)(landAnime + dir * 1);
                         }
                     }
-                    if (time >= FUKITYPE_TITLE_GOUKAU && time <= 50)
+                    if (time >= 10 && time <= 50)
                     {
                         ObjecTakasa[obj] -= 1;
                         if (ObjecTakasa[obj] < 0)

@@ -574,7 +574,7 @@ namespace form
                 TDownPo[1][0] = defy * scale_ / 100 - 3 * 1 - menseki;
                 TDownPo[0][1] = (defx + 30) * scale_ / 100;
                 TDownPo[1][1] = (defy - 15) * scale_ / 100 - 5 - 3 * 2 - menseki * 2;
-                TDownPo[0][2] = (defx + 60) * scale_ / 100 + FUKITYPE_TITLE_GOUKAU + 3 * 2 + menseki * 2;
+                TDownPo[0][2] = (defx + 60) * scale_ / 100 + 10 + 3 * 2 + menseki * 2;
                 TDownPo[1][2] = defy * scale_ / 100 - 3 * 1 - menseki;
                 TDownPo[0][3] = (defx + 30) * scale_ / 100;
                 TDownPo[1][3] = (defy + 15) * scale_ / 100 + 5;

@@ -323,10 +323,10 @@ namespace form {
                 } else if (TMode == DRAWMONEY_MODE_CENTER) {
                     adjPx = wPx / 2;
                 }
-                g.DrawImage(imgGold_, (float) (x + adjPx), (float) y, 37, 54, 9, FUKITYPE_TITLE_GOUKAU);
+                g.DrawImage(imgGold_, (float) (x + adjPx), (float) y, 37, 54, 9, 10);
                 return wPx;
             } else if (dollar) {
-                wPx = DrawDollar(g, x + FUKITYPE_TITLE_GOUKAU + usOffset, y, TYen * 100, TYPE + 1, LEFT_RIGHT, TColor);
+                wPx = DrawDollar(g, x + 10 + usOffset, y, TYen * 100, TYPE + 1, LEFT_RIGHT, TColor);
                 return wPx;
             } else if (MyFormBase.Jp()) {
                 wPx = DrawYen(g, x, y, TYen, TYPE, LEFT_RIGHT, TColor);
@@ -336,10 +336,10 @@ namespace form {
                 } else if (TMode == DRAWMONEY_MODE_CENTER) {
                     adjPx = wPx / 2;
                 }
-                g.DrawImage(imgNum, x + adjPx, y, 127, FUKITYPE_TITLE_GOUKAU * TColor, !yen ? 7 : 14, FUKITYPE_TITLE_GOUKAU);
+                g.DrawImage(imgNum, x + adjPx, y, 127, 10 * TColor, !yen ? 7 : 14, 10);
                 return wPx;
             } else {
-                wPx = DrawUSYen(g, x + FUKITYPE_TITLE_GOUKAU + usOffset, y, TYen * FUKITYPE_TITLE_GOUKAU, TYPE + 1, LEFT_RIGHT, TColor);
+                wPx = DrawUSYen(g, x + 10 + usOffset, y, TYen * 10, TYPE + 1, LEFT_RIGHT, TColor);
                 return wPx;
             }
         }

@@ -247,7 +247,7 @@ namespace form
 
 				g.SetColor(30, 30, 30);
 				
-				if (form.GameForm.KentikuMode[form.GameForm.KentikuPointIndex[form.GameForm.PointerIndex]] == FUKITYPE_TITLE_GOUKAU)
+				if (form.GameForm.KentikuMode[form.GameForm.KentikuPointIndex[form.GameForm.PointerIndex]] == 10)
 				{
 					if (form.GameForm.KentikuStep == 0)
 					{
@@ -646,19 +646,19 @@ namespace form
 					kx = 20;
 					if (form.GameForm.TimeDay/48+1 >= 1000)
 					{
-						kx = kx + FUKITYPE_TITLE_GOUKAU;
+						kx = kx + 10;
 					}
 					if (form.GameForm.TimeDay/48+1 >= 100)
 					{
-						kx = kx + FUKITYPE_TITLE_GOUKAU;
+						kx = kx + 10;
 					}
-					if (form.GameForm.TimeDay/48+1 >= FUKITYPE_TITLE_GOUKAU)
+					if (form.GameForm.TimeDay/48+1 >= 10)
 					{
-						kx = kx + FUKITYPE_TITLE_GOUKAU;
+						kx = kx + 10;
 					}
-					if ((form.GameForm.TimeDay/4)%12+1 >= FUKITYPE_TITLE_GOUKAU)
+					if ((form.GameForm.TimeDay/4)%12+1 >= 10)
 					{
-						kx = kx + FUKITYPE_TITLE_GOUKAU;
+						kx = kx + 10;
 					}
 					
 					g.DrawScaledImage(imgInterface[0], 0, 0, form.GameForm.VIEW_W, 25, 0, 0, 240, 25);
@@ -672,30 +672,30 @@ namespace form
 					}
 					if (nen >= 1000)
 					{
-						g.DrawImage(imgNum, 0 + FUKITYPE_TITLE_GOUKAU  +kx,    5,    0 + FUKITYPE_TITLE_GOUKAU*(nen/1000%FUKITYPE_TITLE_GOUKAU),  52, FUKITYPE_TITLE_GOUKAU, 14);
-						kx = kx + FUKITYPE_TITLE_GOUKAU;
+						g.DrawImage(imgNum, 0 + 10  +kx,    5,    0 + 10*(nen/1000%10),  52, 10, 14);
+						kx = kx + 10;
 					}
 					if (nen >= 100)
 					{
-						g.DrawImage(imgNum, 0 + FUKITYPE_TITLE_GOUKAU  +kx,    5,    0 + FUKITYPE_TITLE_GOUKAU*(nen/100%FUKITYPE_TITLE_GOUKAU),  52, FUKITYPE_TITLE_GOUKAU, 14);
-						kx = kx + FUKITYPE_TITLE_GOUKAU;
+						g.DrawImage(imgNum, 0 + 10  +kx,    5,    0 + 10*(nen/100%10),  52, 10, 14);
+						kx = kx + 10;
 					}
-					if (nen >= FUKITYPE_TITLE_GOUKAU)
+					if (nen >= 10)
 					{
-						g.DrawImage(imgNum, 0 + FUKITYPE_TITLE_GOUKAU +kx,    5,    0 + FUKITYPE_TITLE_GOUKAU*(nen/FUKITYPE_TITLE_GOUKAU%FUKITYPE_TITLE_GOUKAU),  52, FUKITYPE_TITLE_GOUKAU, 14);
-						kx = kx + FUKITYPE_TITLE_GOUKAU;
+						g.DrawImage(imgNum, 0 + 10 +kx,    5,    0 + 10*(nen/10%10),  52, 10, 14);
+						kx = kx + 10;
 					}
-					g.DrawImage(imgNum, 0 +FUKITYPE_TITLE_GOUKAU  + kx   ,   5,  0 +FUKITYPE_TITLE_GOUKAU*(nen/1%FUKITYPE_TITLE_GOUKAU),   52, FUKITYPE_TITLE_GOUKAU, 14);
+					g.DrawImage(imgNum, 0 +10  + kx   ,   5,  0 +10*(nen/1%10),   52, 10, 14);
 					g.DrawImage(imgMain,  22 +kx, 5,   97, 31, 13, 13);
 					
-					if ((form.GameForm.TimeDay/4)%12+1 >= FUKITYPE_TITLE_GOUKAU)
+					if ((form.GameForm.TimeDay/4)%12+1 >= 10)
 					{
-						g.DrawImage(imgNum, 36+kx,    5,    FUKITYPE_TITLE_GOUKAU,  52, FUKITYPE_TITLE_GOUKAU, 14);
-						kx = kx + FUKITYPE_TITLE_GOUKAU;
+						g.DrawImage(imgNum, 36+kx,    5,    10,  52, 10, 14);
+						kx = kx + 10;
 					}
-					g.DrawImage(imgNum, 36+kx,    5,    0 + FUKITYPE_TITLE_GOUKAU*(((form.GameForm.TimeDay/4)%12+1)%FUKITYPE_TITLE_GOUKAU),  52, FUKITYPE_TITLE_GOUKAU, 14);
+					g.DrawImage(imgNum, 36+kx,    5,    0 + 10*(((form.GameForm.TimeDay/4)%12+1)%10),  52, 10, 14);
 					g.DrawImage(imgMain,  47 +kx, 5,     110, 31,  13, 13);
-					g.DrawImage(imgNum, 63 +kx,    5,    0 + FUKITYPE_TITLE_GOUKAU*((form.GameForm.TimeDay%4)+1),  52, FUKITYPE_TITLE_GOUKAU, 14);
+					g.DrawImage(imgNum, 63 +kx,    5,    0 + 10*((form.GameForm.TimeDay%4)+1),  52, 10, 14);
 					g.DrawImage(imgMain,  74 +kx, 5,    123, 31,  14, 13);
 
                     form.GameForm.RefreshShikin = -9999;

@@ -89,7 +89,7 @@ namespace form
 					{
 						scale = 1.27f;
 					}
-					if (animeFrame == FUKITYPE_TITLE_GOUKAU)
+					if (animeFrame == 10)
 					{
 						scale = 1.3f;
 					}
@@ -176,7 +176,7 @@ namespace form
 					{
 						scale = 1.27f;
 					}
-					if (animeFrame == FUKITYPE_TITLE_GOUKAU)
+					if (animeFrame == 10)
 					{
 						scale = 1.3f;
 					}
@@ -198,7 +198,7 @@ namespace form
 					{
 						g.DrawImage(imgCursorNo, (float)(-(float)CameraX + PointX * 30 - PointY * 30 + 30 - 11), (float)(-(float)CameraY + PointX * 15 + PointY * 15 + 15 - 11 - 1 + heightOffset), 0, 0, 22, 22);
 					}
-					if (KentikuMode[(int)KentikuPointIndex[PointerIndex]] != FUKITYPE_TITLE_GOUKAU)
+					if (KentikuMode[(int)KentikuPointIndex[PointerIndex]] != 10)
 					{
 						if (PointX >= 2 && PointY >= 2 && PointX < MapMaxX - 2 && PointY < MapMaxY - 2)
 						{
@@ -223,8 +223,8 @@ namespace form
 								{
 									billNum,
 									string.Empty
-								})) / 6 * FUKITYPE_TITLE_GOUKAU + 18), (float)(-(float)CameraY + PointX * 15 + PointY * 15 + 28 - MapTakasa[PointX][PointY] / 20 * 15 + (int)KentikuZY[(int)KentikuPointIndex[PointerIndex]] - FUKITYPE_TITLE_GOUKAU), 108, 0, 9, FUKITYPE_TITLE_GOUKAU);
-								DrawYen(g, -CameraX + PointX * 30 - PointY * 30 + 30 - (int)KentikuHX[(int)KentikuPointIndex[PointerIndex]] / 2 + (int)KentikuZX[(int)KentikuPointIndex[PointerIndex]] + (int)KentikuHX[(int)KentikuPointIndex[PointerIndex]] + 18, -CameraY + PointX * 15 + PointY * 15 + 28 - MapTakasa[PointX][PointY] / 20 * 15 + (int)KentikuZY[(int)KentikuPointIndex[PointerIndex]] - FUKITYPE_TITLE_GOUKAU, billNum, 0, 1, 0);
+								})) / 6 * 10 + 18), (float)(-(float)CameraY + PointX * 15 + PointY * 15 + 28 - MapTakasa[PointX][PointY] / 20 * 15 + (int)KentikuZY[(int)KentikuPointIndex[PointerIndex]] - 10), 108, 0, 9, 10);
+								DrawYen(g, -CameraX + PointX * 30 - PointY * 30 + 30 - (int)KentikuHX[(int)KentikuPointIndex[PointerIndex]] / 2 + (int)KentikuZX[(int)KentikuPointIndex[PointerIndex]] + (int)KentikuHX[(int)KentikuPointIndex[PointerIndex]] + 18, -CameraY + PointX * 15 + PointY * 15 + 28 - MapTakasa[PointX][PointY] / 20 * 15 + (int)KentikuZY[(int)KentikuPointIndex[PointerIndex]] - 10, billNum, 0, 1, 0);
 							}
 						}
 					}
@@ -491,7 +491,7 @@ namespace form
 							{
 								g.DrawImage(imgDataIcon, (float)(fukiX - boxWidth / 2), (float)(fukiY - 1), 28, 106, 53, 17);
 							}
-							DrawFukiParam(g, fukiX - boxWidth / 2 + 6 - 2, fukiY + 3, (int)ObjecFukidasiIndex[(int)ObjecUpDown[i]][1] % FUKITYPE_TITLE_GOUKAU, false, false);
+							DrawFukiParam(g, fukiX - boxWidth / 2 + 6 - 2, fukiY + 3, (int)ObjecFukidasiIndex[(int)ObjecUpDown[i]][1] % 10, false, false);
 							if (fukiTime <= 20)
 							{
 								frame = fukiTime / 5;
@@ -535,7 +535,7 @@ namespace form
 								frame = fukiTime - 20;
 								if (frame / 3 == 1)
 								{
-									g.DrawImage(imgDataIcon, (float)(fukiX - boxWidth / 2 + 39 - FUKITYPE_TITLE_GOUKAU), (float)(fukiY + 7 - FUKITYPE_TITLE_GOUKAU), 81, 114, 21, 21);
+									g.DrawImage(imgDataIcon, (float)(fukiX - boxWidth / 2 + 39 - 10), (float)(fukiY + 7 - 10), 81, 114, 21, 21);
 								}
 								if (frame / 3 == 2)
 								{
@@ -545,20 +545,20 @@ namespace form
 								{
 									g.DrawImage(imgDataIcon, (float)(fukiX - boxWidth / 2 + 39 - 19 + 1), (float)(fukiY + 7 - 18), 139, 107, 39, 36);
 								}
-								if (frame > FUKITYPE_TITLE_GOUKAU)
+								if (frame > 10)
 								{
-									frame = FUKITYPE_TITLE_GOUKAU;
+									frame = 10;
 								}
-								DrawYen(g, fukiX + boxWidth / 2 - 4, fukiY + 3, ZyuminParaNow((int)HumanZyumin[(int)ObjecHuman[(int)ObjecUpDown[i]]], (int)ObjecFukidasiIndex[(int)ObjecUpDown[i]][1] % FUKITYPE_TITLE_GOUKAU) - (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][1] + (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][1] * frame / FUKITYPE_TITLE_GOUKAU, 0, 1, 1);
+								DrawYen(g, fukiX + boxWidth / 2 - 4, fukiY + 3, ZyuminParaNow((int)HumanZyumin[(int)ObjecHuman[(int)ObjecUpDown[i]]], (int)ObjecFukidasiIndex[(int)ObjecUpDown[i]][1] % 10) - (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][1] + (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][1] * frame / 10, 0, 1, 1);
 							}
 							else
 							{
 								frame = fukiTime - 20;
-								if (frame > FUKITYPE_TITLE_GOUKAU)
+								if (frame > 10)
 								{
-									frame = FUKITYPE_TITLE_GOUKAU;
+									frame = 10;
 								}
-								DrawYen(g, fukiX + boxWidth / 2 - 4, fukiY + 3, ZyuminParaNow((int)HumanZyumin[(int)ObjecHuman[(int)ObjecUpDown[i]]], (int)ObjecFukidasiIndex[(int)ObjecUpDown[i]][1] % FUKITYPE_TITLE_GOUKAU) - (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][1] + (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][1] * frame / FUKITYPE_TITLE_GOUKAU, 0, 1, 2);
+								DrawYen(g, fukiX + boxWidth / 2 - 4, fukiY + 3, ZyuminParaNow((int)HumanZyumin[(int)ObjecHuman[(int)ObjecUpDown[i]]], (int)ObjecFukidasiIndex[(int)ObjecUpDown[i]][1] % 10) - (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][1] + (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][1] * frame / 10, 0, 1, 2);
 							}
 						}
 						if (ObjecFukidasiTime[(int)ObjecUpDown[i]][2] > 0 && shown == 0)
@@ -583,7 +583,7 @@ namespace form
 									3,
 									6,
 									8,
-									FUKITYPE_TITLE_GOUKAU,
+									10,
 									12,
 									14,
 									15,
@@ -724,7 +724,7 @@ namespace form
 									g.DrawImage(imgDataIcon, (float)(fukiX - boxWidth / 2), (float)(fukiY - 1), 28, 124, boxWidth - 2, 17);
 									g.DrawImage(imgDataIcon, (float)(fukiX - boxWidth / 2 + boxWidth - 2), (float)(fukiY - 1), 79, 124, 2, 17);
 									g.DrawImage(imgDataIcon, (float)(fukiX - boxWidth / 2 + 3), (float)fukiY, 54, 88, 15, 15);
-									frame = fukiTime - FUKITYPE_TITLE_GOUKAU;
+									frame = fukiTime - 10;
 									if (frame < 0)
 									{
 										frame = 0;
@@ -737,16 +737,16 @@ namespace form
 									{
 										DrawYen(g, fukiX + boxWidth / 2 - 4, fukiY + 3 - 4 - frame, (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][3], 2, 1, 0);
 									}
-									frame = fukiTime - FUKITYPE_TITLE_GOUKAU;
+									frame = fukiTime - 10;
 									if (frame < 0)
 									{
 										frame = 0;
 									}
-									if (frame > FUKITYPE_TITLE_GOUKAU)
+									if (frame > 10)
 									{
-										frame = FUKITYPE_TITLE_GOUKAU;
+										frame = 10;
 									}
-									int value = (int)ObjecFukidasiNow[(int)ObjecUpDown[i]][3] + (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][3] * frame / FUKITYPE_TITLE_GOUKAU;
+									int value = (int)ObjecFukidasiNow[(int)ObjecUpDown[i]][3] + (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][3] * frame / 10;
 									if (value >= 100)
 									{
 										DrawYen(g, fukiX + boxWidth / 2 - 4, fukiY + 3, value, 0, 1, 3);
@@ -759,7 +759,7 @@ namespace form
 									{
 										g.DrawImage(imgMain, (float)(fukiX - (boxWidth - 3) / 2), (float)(fukiY + 17), 149, 77, boxWidth - 3, 7);
 										g.DrawImage(imgMain, (float)(fukiX - (boxWidth - 3) / 2 + (boxWidth - 3) - 1), (float)(fukiY + 17), 230, 77, 1, 7);
-										int gauge = (int)ObjecFukidasiNow[(int)ObjecUpDown[i]][3] + (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][3] * frame / FUKITYPE_TITLE_GOUKAU;
+										int gauge = (int)ObjecFukidasiNow[(int)ObjecUpDown[i]][3] + (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][3] * frame / 10;
 										g.DrawImage(imgMain, (float)(fukiX - (boxWidth - 3) / 2), (float)(fukiY + 17), 149, 84, gauge * (boxWidth - 3) / 100, 7);
 										g.DrawImage(imgMain, (float)(fukiX - (boxWidth - 3) / 2 + gauge * (boxWidth - 3) / 100 - 1), (float)(fukiY + 17), 230, 84, 1, 7);
 									}
@@ -782,19 +782,19 @@ namespace form
 										{
 											if (frame == 0)
 											{
-												g.DrawImage(imgEffect[2], (float)(fukiX - 15 - 2), (float)(fukiY + 26 - FUKITYPE_TITLE_GOUKAU), 30, 0, 30, 37);
+												g.DrawImage(imgEffect[2], (float)(fukiX - 15 - 2), (float)(fukiY + 26 - 10), 30, 0, 30, 37);
 											}
 											else if (frame == 1)
 											{
-												g.DrawImage(imgEffect[2], (float)(fukiX - 15 - 2), (float)(fukiY + 26 - FUKITYPE_TITLE_GOUKAU), 60, 0, 30, 37);
+												g.DrawImage(imgEffect[2], (float)(fukiX - 15 - 2), (float)(fukiY + 26 - 10), 60, 0, 30, 37);
 											}
 											else if (frame == 2)
 											{
-												g.DrawImage(imgEffect[2], (float)(fukiX - 15 - 2), (float)(fukiY + 26 - FUKITYPE_TITLE_GOUKAU), 90, 0, 30, 37);
+												g.DrawImage(imgEffect[2], (float)(fukiX - 15 - 2), (float)(fukiY + 26 - 10), 90, 0, 30, 37);
 											}
 											else if (frame == 3)
 											{
-												g.DrawImage(imgEffect[2], (float)(fukiX - 15 - 2), (float)(fukiY + 26 - FUKITYPE_TITLE_GOUKAU), 120, 0, 30, 37);
+												g.DrawImage(imgEffect[2], (float)(fukiX - 15 - 2), (float)(fukiY + 26 - 10), 120, 0, 30, 37);
 											}
 										}
 										else if (frame == 1)
@@ -835,9 +835,9 @@ namespace form
 										}
 										if (frame >= 0)
 										{
-											rise[0] = (int)(riseTable[frame] - FUKITYPE_TITLE_GOUKAU);
+											rise[0] = (int)(riseTable[frame] - 10);
 											int boxWidth = 39;
-											if ((int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][3] >= FUKITYPE_TITLE_GOUKAU)
+											if ((int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][3] >= 10)
 											{
 												boxWidth = 47;
 											}
@@ -866,7 +866,7 @@ namespace form
 									{
 										int[] riseTable = new int[]
 										{
-											FUKITYPE_TITLE_GOUKAU,
+											10,
 											9,
 											8,
 											7,
@@ -974,8 +974,8 @@ namespace form
 									6,
 									8,
 									9,
-									FUKITYPE_TITLE_GOUKAU,
-									FUKITYPE_TITLE_GOUKAU,
+									10,
+									10,
 									9,
 									8,
 									7,
@@ -1001,11 +1001,11 @@ namespace form
 								if ((int)ObjecFukidasiIndex[(int)ObjecUpDown[i]][4] == 2)
 								{
 									int moneyTime = (int)ObjecFukidasiTime[(int)ObjecUpDown[i]][4];
-									if (moneyTime > FUKITYPE_TITLE_GOUKAU)
+									if (moneyTime > 10)
 									{
-										moneyTime = FUKITYPE_TITLE_GOUKAU;
+										moneyTime = 10;
 									}
-									money = (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][4] * moneyTime / FUKITYPE_TITLE_GOUKAU;
+									money = (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][4] * moneyTime / 10;
 								}
 								int moneyWidth = 0;
 								moneyWidth = DrawMoney(g, -CameraX + (int)ObjecX[(int)ObjecUpDown[i]] + (int)ObjecWX[(int)ObjecUpDown[i]] / 2 + 2, -CameraY + ((int)ObjecY[(int)ObjecUpDown[i]] + (int)ObjecWY[(int)ObjecUpDown[i]] - (int)ObjecTakasa[(int)ObjecUpDown[i]]) - 13 - riseY + 2, money, DRAWMONEY_MODE_CENTER, 0, altMoney, true, 6);
@@ -1029,7 +1029,7 @@ namespace form
 									4,
 									6,
 									8,
-									FUKITYPE_TITLE_GOUKAU,
+									10,
 									12,
 									14,
 									16,
@@ -1039,7 +1039,7 @@ namespace form
 									13,
 									12,
 									11,
-									FUKITYPE_TITLE_GOUKAU,
+									10,
 									9,
 									8,
 									7,
@@ -1062,20 +1062,20 @@ namespace form
 								if ((int)ObjecFukidasiIndex[(int)ObjecUpDown[i]][4] == 3)
 								{
 									int moneyTime = (int)ObjecFukidasiTime[(int)ObjecUpDown[i]][4];
-									if (moneyTime > FUKITYPE_TITLE_GOUKAU)
+									if (moneyTime > 10)
 									{
-										moneyTime = FUKITYPE_TITLE_GOUKAU;
+										moneyTime = 10;
 									}
-									money = (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][4] * moneyTime / FUKITYPE_TITLE_GOUKAU;
+									money = (int)ObjecFukidasiPlus[(int)ObjecUpDown[i]][4] * moneyTime / 10;
 								}
 								int moneyWidth = 0;
 								moneyWidth = DrawMoney(g, -CameraX + (int)ObjecX[(int)ObjecUpDown[i]] + (int)ObjecWX[(int)ObjecUpDown[i]] / 2 + 2, -CameraY + ((int)ObjecY[(int)ObjecUpDown[i]] + (int)ObjecWY[(int)ObjecUpDown[i]] - (int)ObjecTakasa[(int)ObjecUpDown[i]]) - 13 - baseY + 2, money, DRAWMONEY_MODE_CENTER, 3, altMoney, true, 6);
-								if ((int)ObjecFukidasiTime[(int)ObjecUpDown[i]][4] >= FUKITYPE_TITLE_GOUKAU)
+								if ((int)ObjecFukidasiTime[(int)ObjecUpDown[i]][4] >= 10)
 								{
 									g.DrawImage(imgDataIcon, (float)(-(float)CameraX + (int)ObjecX[(int)ObjecUpDown[i]] + (int)ObjecWX[(int)ObjecUpDown[i]] / 2 + 4 - 1 - moneyWidth / 2 - 20), (float)(-(float)CameraY + ((int)ObjecY[(int)ObjecUpDown[i]] + (int)ObjecWY[(int)ObjecUpDown[i]] - (int)ObjecTakasa[(int)ObjecUpDown[i]]) - 13 - baseY + 2 - 2 - bounce), 114, 11 * ((int)ObjecFukidasiTime[(int)ObjecUpDown[i]][4] / 4 % 4), 11, 11);
 								}
 								g.DrawImage(imgMain, (float)(-(float)CameraX + (int)ObjecX[(int)ObjecUpDown[i]] + (int)ObjecWX[(int)ObjecUpDown[i]] / 2 + 4 - moneyWidth / 2 - 21 - 2), (float)(-(float)CameraY + ((int)ObjecY[(int)ObjecUpDown[i]] + (int)ObjecWY[(int)ObjecUpDown[i]] - (int)ObjecTakasa[(int)ObjecUpDown[i]]) - 13 - baseY + 2 - 1 - 3), 66, 11, 16, 15);
-								if ((int)ObjecFukidasiTime[(int)ObjecUpDown[i]][4] < FUKITYPE_TITLE_GOUKAU)
+								if ((int)ObjecFukidasiTime[(int)ObjecUpDown[i]][4] < 10)
 								{
 									g.DrawImage(imgDataIcon, (float)(-(float)CameraX + (int)ObjecX[(int)ObjecUpDown[i]] + (int)ObjecWX[(int)ObjecUpDown[i]] / 2 + 4 - 1 - moneyWidth / 2 - 20), (float)(-(float)CameraY + ((int)ObjecY[(int)ObjecUpDown[i]] + (int)ObjecWY[(int)ObjecUpDown[i]] - (int)ObjecTakasa[(int)ObjecUpDown[i]]) - 13 - baseY + 2 - 2 - bounce), 114, 11 * ((int)ObjecFukidasiTime[(int)ObjecUpDown[i]][4] / 4 % 4), 11, 11);
 								}
@@ -1145,28 +1145,28 @@ namespace form
 				};
 				for (int i = 0; i < CloudX.Length; i++)
 				{
-					if (-(float)CameraX + (int)CloudX[i] / FUKITYPE_TITLE_GOUKAU + cloudWidth[(int)CloudMode[i]] >= 0 && -(float)CameraX + (int)CloudX[i] / FUKITYPE_TITLE_GOUKAU < DisplayX && -(float)CameraY + (int)CloudY[i] / FUKITYPE_TITLE_GOUKAU + cloudHeight[(int)CloudMode[i]] + (int)CloudTakasaY[i] > 23 && -(float)CameraY + (int)CloudY[i] / FUKITYPE_TITLE_GOUKAU + (int)CloudTakasaY[i] < DisplayY)
+					if (-(float)CameraX + (int)CloudX[i] / 10 + cloudWidth[(int)CloudMode[i]] >= 0 && -(float)CameraX + (int)CloudX[i] / 10 < DisplayX && -(float)CameraY + (int)CloudY[i] / 10 + cloudHeight[(int)CloudMode[i]] + (int)CloudTakasaY[i] > 23 && -(float)CameraY + (int)CloudY[i] / 10 + (int)CloudTakasaY[i] < DisplayY)
 					{
 						g.SetRenderMode(1, 80, 175);
-						g.DrawImage(imgCloud, (float)(-(float)CameraX + (int)CloudX[i] / FUKITYPE_TITLE_GOUKAU + (cloudWidth[(int)CloudMode[i]] / 2 - shadowWidth[(int)CloudMode[i]] / 2)), (float)(-(float)CameraY + (int)CloudY[i] / FUKITYPE_TITLE_GOUKAU + (int)CloudTakasaY[i]), shadowSrcX[(int)CloudMode[i]], shadowSrcY[(int)CloudMode[i]], shadowWidth[(int)CloudMode[i]], shadowHeight[(int)CloudMode[i]]);
+						g.DrawImage(imgCloud, (float)(-(float)CameraX + (int)CloudX[i] / 10 + (cloudWidth[(int)CloudMode[i]] / 2 - shadowWidth[(int)CloudMode[i]] / 2)), (float)(-(float)CameraY + (int)CloudY[i] / 10 + (int)CloudTakasaY[i]), shadowSrcX[(int)CloudMode[i]], shadowSrcY[(int)CloudMode[i]], shadowWidth[(int)CloudMode[i]], shadowHeight[(int)CloudMode[i]]);
 						g.SetRenderMode(0, 255, 0);
 					}
 				}
 				for (int i = 0; i < CloudX.Length; i++)
 				{
-					if (-(float)CameraX + (int)CloudX[i] / FUKITYPE_TITLE_GOUKAU + cloudWidth[(int)CloudMode[i]] >= 0 && -(float)CameraX + (int)CloudX[i] / FUKITYPE_TITLE_GOUKAU < DisplayX && -(float)CameraY + (int)CloudY[i] / FUKITYPE_TITLE_GOUKAU + cloudHeight[(int)CloudMode[i]] + 41 > 23 && -(float)CameraY + (int)CloudY[i] / FUKITYPE_TITLE_GOUKAU < DisplayY)
+					if (-(float)CameraX + (int)CloudX[i] / 10 + cloudWidth[(int)CloudMode[i]] >= 0 && -(float)CameraX + (int)CloudX[i] / 10 < DisplayX && -(float)CameraY + (int)CloudY[i] / 10 + cloudHeight[(int)CloudMode[i]] + 41 > 23 && -(float)CameraY + (int)CloudY[i] / 10 < DisplayY)
 					{
 						int rainShake = 0;
 						if ((int)CloudRain[i] == 1)
 						{
-							g.DrawImage(imgCloud, (float)(-(float)CameraX + (int)CloudX[i] / FUKITYPE_TITLE_GOUKAU + cloudWidth[(int)CloudMode[i]] / 2 - 20), (float)(-(float)CameraY + (int)CloudY[i] / FUKITYPE_TITLE_GOUKAU + cloudHeight[(int)CloudMode[i]]), 186, 41 * (KeyAnimeMain / 5 % 3), 41, 41);
+							g.DrawImage(imgCloud, (float)(-(float)CameraX + (int)CloudX[i] / 10 + cloudWidth[(int)CloudMode[i]] / 2 - 20), (float)(-(float)CameraY + (int)CloudY[i] / 10 + cloudHeight[(int)CloudMode[i]]), 186, 41 * (KeyAnimeMain / 5 % 3), 41, 41);
 							if (KeyAnimeMain / 8 % 3 == 0)
 							{
 								rainShake = 1;
 							}
 						}
 						g.SetRenderMode(1, 240, 15);
-						g.DrawImage(imgCloud, (float)(-(float)CameraX + (int)CloudX[i] / FUKITYPE_TITLE_GOUKAU), (float)(-(float)CameraY + (int)CloudY[i] / FUKITYPE_TITLE_GOUKAU + rainShake), cloudSrcX[(int)CloudMode[i]], cloudSrcY[(int)CloudMode[i]], cloudWidth[(int)CloudMode[i]], cloudHeight[(int)CloudMode[i]]);
+						g.DrawImage(imgCloud, (float)(-(float)CameraX + (int)CloudX[i] / 10), (float)(-(float)CameraY + (int)CloudY[i] / 10 + rainShake), cloudSrcX[(int)CloudMode[i]], cloudSrcY[(int)CloudMode[i]], cloudWidth[(int)CloudMode[i]], cloudHeight[(int)CloudMode[i]]);
 						g.SetRenderMode(0, 255, 0);
 					}
 				}
@@ -1222,7 +1222,7 @@ namespace form
 					}
 				}
 				BombTime++;
-				if (BombTime >= FUKITYPE_TITLE_GOUKAU)
+				if (BombTime >= 10)
 				{
 					BombTime = 0;
 				}

@@ -31,7 +31,7 @@ namespace form
 				else
 				{
 					speed = 12;
-					speedD = FUKITYPE_TITLE_GOUKAU;
+					speedD = 10;
 				}
 				if (Config.DEBUG_CMD)
 				{
@@ -345,7 +345,7 @@ namespace form
 					}
 					else if (PointerMode == 1)
 					{
-						if (KentikuMode[KentikuPointIndex[PointerIndex]] == FUKITYPE_TITLE_GOUKAU && KentikuStep == 1)
+						if (KentikuMode[KentikuPointIndex[PointerIndex]] == 10 && KentikuStep == 1)
 						{
 							KentikuStep = 0;
 						}
@@ -428,7 +428,7 @@ namespace form
 								FormY = 0;
 								StatusY = 0;
 								PointerTime = 0;
-								ModeForm = FUKITYPE_TITLE_GOUKAU;
+								ModeForm = 10;
 								KeyNext107 = 1;
 							}
 						}
@@ -437,7 +437,7 @@ namespace form
 					{
 						if (PointX >= 2 && PointY >= 2 && PointX < MapMaxX - 2 && PointY < MapMaxY - 2)
 						{
-							if (KentikuMode[KentikuPointIndex[PointerIndex]] == FUKITYPE_TITLE_GOUKAU)
+							if (KentikuMode[KentikuPointIndex[PointerIndex]] == 10)
 							{
 								if (KentikuStep == 0)
 								{
@@ -1045,7 +1045,7 @@ namespace form
 											}
 										}
 									}
-									if (buildIndex == FUKITYPE_TITLE_GOUKAU && Rndm(100) < 50)
+									if (buildIndex == 10 && Rndm(100) < 50)
 									{
 									}
 									if (buildIndex == 0x003D && Rndm(100) < 50)

@@ -117,7 +117,7 @@ namespace form
 							YTime++;
 						}
 						DebugCode = 12020;
-						if (YTime == FUKITYPE_TITLE_GOUKAU && YTemp == 0)
+						if (YTime == 10 && YTemp == 0)
 						{
 							DebugCode = 12022;
 							SerchNewKentiku();
@@ -150,7 +150,7 @@ namespace form
 										if (add > 0)
 										{
 											KentikuBillMax[pointX] += (sbyte)add;
-											if ((int)KentikuBillMax[pointX] % FUKITYPE_TITLE_GOUKAU == 0)
+											if ((int)KentikuBillMax[pointX] % 10 == 0)
 											{
 												if (KentikuPoint[pointX] == 94)
 												{
@@ -254,14 +254,14 @@ namespace form
 								AddEvent(11, 8, 0);
 								eventFired = 1;
 							}
-							if (TimeDay >= 557 && eventFired == 0 && SenmonEnabled[SenmonIndexPoint[FUKITYPE_TITLE_GOUKAU]] == 0)
+							if (TimeDay >= 557 && eventFired == 0 && SenmonEnabled[SenmonIndexPoint[10]] == 0)
 							{
 								AddEvent(11, 9, 0);
 								eventFired = 1;
 							}
-							if (TimeDay >= 733 && eventFired == 0 && SenmonEnabled[SenmonIndexPoint[FUKITYPE_TITLE_GOUKAU]] == 0)
+							if (TimeDay >= 733 && eventFired == 0 && SenmonEnabled[SenmonIndexPoint[10]] == 0)
 							{
-								AddEvent(11, FUKITYPE_TITLE_GOUKAU, 0);
+								AddEvent(11, 10, 0);
 								eventFired = 1;
 							}
 							newsIndex = 44;
@@ -713,26 +713,26 @@ namespace form
 							{
 								if (residentCount >= 5)
 								{
-									AddEvent(FUKITYPE_TITLE_GOUKAU, 0, 0);
+									AddEvent(10, 0, 0);
 								}
 							}
 							else if (TownScale == 1)
 							{
 								if (skilledCount >= 3 && residentCount >= 11)
 								{
-									AddEvent(FUKITYPE_TITLE_GOUKAU, 0, 0);
+									AddEvent(10, 0, 0);
 								}
 							}
 							else if (TownScale == 2)
 							{
 								if (skilledCount >= 5 && streetCount >= 6 && residentCount >= 16)
 								{
-									AddEvent(FUKITYPE_TITLE_GOUKAU, 0, 0);
+									AddEvent(10, 0, 0);
 								}
 							}
 							else if (TownScale == 3 && skilledCount >= 14 && streetCount >= 18 && ZaibatuTikaRank <= 8 && Shikin >= 6000 && residentCount >= 19)
 							{
-								AddEvent(FUKITYPE_TITLE_GOUKAU, 0, 0);
+								AddEvent(10, 0, 0);
 							}
 						}
 						if (YTime == 16 && YTemp == 0)
@@ -909,7 +909,7 @@ namespace form
 										}
 										if (eventIndex == -1 && HumanHavePet[pointX] >= 0)
 										{
-											if ((ZyuminParaNow(HumanZyumin[pointX], 2) <= 43 && EventCall[58] >= 60 && Rndm(4) == 0) || (ZyuminParaNow(HumanZyumin[pointX], 2) > 43 && ZyuminParaNow(HumanZyumin[pointX], 2) <= 60 && EventCall[58] >= 60 && Rndm(FUKITYPE_TITLE_GOUKAU) == 0))
+											if ((ZyuminParaNow(HumanZyumin[pointX], 2) <= 43 && EventCall[58] >= 60 && Rndm(4) == 0) || (ZyuminParaNow(HumanZyumin[pointX], 2) > 43 && ZyuminParaNow(HumanZyumin[pointX], 2) <= 60 && EventCall[58] >= 60 && Rndm(10) == 0))
 											{
 												EventCall[58] = 0;
 												newsIndex = 58;
@@ -1305,8 +1305,8 @@ namespace form
 									BirdEnabled[pointX] = 1;
 									int spawnX = 0;
 									int spawnY = 0;
-									BirdX[pointX] = spawnX * 60 * FUKITYPE_TITLE_GOUKAU + 300;
-									BirdY[pointX] = spawnY * 60 * FUKITYPE_TITLE_GOUKAU + 300;
+									BirdX[pointX] = spawnX * 60 * 10 + 300;
+									BirdY[pointX] = spawnY * 60 * 10 + 300;
 									BirdObjec[pointX] = ObjecIndex;
 									BirdGraph[pointX] = pointX % 3;
 									ObjecEnabled[ObjecIndex] = 1;
@@ -1328,8 +1328,8 @@ namespace form
 									BirdMode[pointX] = 1;
 									int targetX = 4 + Rndm(MapMaxX - 6);
 									int targetY = 4 + Rndm(MapMaxY - 6);
-									BirdPX[pointX] = targetX * 60 * FUKITYPE_TITLE_GOUKAU + 300;
-									BirdPY[pointX] = targetY * 60 * FUKITYPE_TITLE_GOUKAU + 300;
+									BirdPX[pointX] = targetX * 60 * 10 + 300;
+									BirdPY[pointX] = targetY * 60 * 10 + 300;
 									BirdSpeed[pointX] = 20;
 								}
 								ObjecTakasa[(int)BirdObjec[pointX]] = 64;
@@ -1445,10 +1445,10 @@ namespace form
 								CloudX[pointX] -= 12;
 								CloudY[pointX] += 6;
 							}
-							if (-(int)CameraX + CloudX[pointX] / FUKITYPE_TITLE_GOUKAU + 60 < -300)
+							if (-(int)CameraX + CloudX[pointX] / 10 + 60 < -300)
 							{
-								CloudX[pointX] = ((int)CameraX + 240 + Rndm(800)) * FUKITYPE_TITLE_GOUKAU;
-								CloudY[pointX] = ((int)CameraY - 400 + Rndm(700)) * FUKITYPE_TITLE_GOUKAU;
+								CloudX[pointX] = ((int)CameraX + 240 + Rndm(800)) * 10;
+								CloudY[pointX] = ((int)CameraY - 400 + Rndm(700)) * 10;
 								int cloudType = Rndm(3);
 								if (cloudType == 0)
 								{
@@ -1466,13 +1466,13 @@ namespace form
 								{
 									CloudMode[pointX] = 2;
 									CloudRain[pointX] = 1;
-									CloudTakasaY[pointX] = 55 + Rndm(FUKITYPE_TITLE_GOUKAU);
+									CloudTakasaY[pointX] = 55 + Rndm(10);
 								}
-								if (KaishaPListMax[71] > 0 && Rndm(FUKITYPE_TITLE_GOUKAU) == 0)
+								if (KaishaPListMax[71] > 0 && Rndm(10) == 0)
 								{
 									CloudMode[pointX] = 3;
 									CloudRain[pointX] = 0;
-									CloudTakasaY[pointX] = 110 + Rndm(FUKITYPE_TITLE_GOUKAU);
+									CloudTakasaY[pointX] = 110 + Rndm(10);
 								}
 							}
 							pointX++;
@@ -1566,7 +1566,7 @@ namespace form
 										}
 										else if ((int)MeetTime[pointX] / interval == 4)
 										{
-											chance += FUKITYPE_TITLE_GOUKAU;
+											chance += 10;
 										}
 										else if ((int)MeetTime[pointX] / interval == 5)
 										{
@@ -1799,7 +1799,7 @@ namespace form
 											{
 												CallFuki(0, 21, 0, 50, (int)BillObjec[pointX]);
 											}
-											else if (KentikuPoint[(int)BillKentiku[pointX]] != FUKITYPE_TITLE_GOUKAU && KentikuPoint[(int)BillKentiku[pointX]] != 28)
+											else if (KentikuPoint[(int)BillKentiku[pointX]] != 10 && KentikuPoint[(int)BillKentiku[pointX]] != 28)
 											{
 												CallFuki(0, 22, 0, 50, (int)BillObjec[pointX]);
 											}
@@ -1925,15 +1925,15 @@ namespace form
 											{
 												ZyuminNewPoint = 9;
 											}
-											else if (ZyuminEnabled[(int)ZyuminPointIndex[FUKITYPE_TITLE_GOUKAU]] == 2 && Shikin >= 2000 && SenmonPointList[23] > 0 && SenmonPointList[13] > 0 && JobPointMax[61] >= 2)
+											else if (ZyuminEnabled[(int)ZyuminPointIndex[10]] == 2 && Shikin >= 2000 && SenmonPointList[23] > 0 && SenmonPointList[13] > 0 && JobPointMax[61] >= 2)
 											{
-												ZyuminNewPoint = FUKITYPE_TITLE_GOUKAU;
+												ZyuminNewPoint = 10;
 											}
-											else if (ZyuminEnabled[(int)ZyuminPointIndex[11]] == 2 && Shikin >= 3000 && SenmonPointList[8] > 0 && SenmonPointList[26] > 0 && JobPointMax[38] >= FUKITYPE_TITLE_GOUKAU)
+											else if (ZyuminEnabled[(int)ZyuminPointIndex[11]] == 2 && Shikin >= 3000 && SenmonPointList[8] > 0 && SenmonPointList[26] > 0 && JobPointMax[38] >= 10)
 											{
 												ZyuminNewPoint = 11;
 											}
-											else if (ZyuminEnabled[(int)ZyuminPointIndex[12]] == 2 && Shikin >= 5000 && SenmonPointList[16] > 0 && SenmonPointList[25] > 0 && JobPointMax[55] >= FUKITYPE_TITLE_GOUKAU)
+											else if (ZyuminEnabled[(int)ZyuminPointIndex[12]] == 2 && Shikin >= 5000 && SenmonPointList[16] > 0 && SenmonPointList[25] > 0 && JobPointMax[55] >= 10)
 											{
 												ZyuminNewPoint = 12;
 											}
@@ -2004,7 +2004,7 @@ namespace form
 							}
 						}
 						DebugCode = 17000;
-						if (KeyAnimeT % FUKITYPE_TITLE_GOUKAU == 0)
+						if (KeyAnimeT % 10 == 0)
 						{
 							DebugCode = 17010;
 							pointX = 0;
@@ -2072,10 +2072,10 @@ namespace form
 					HosokuGX = (int)(ObjecX[PointerObjec] / 1 * 1 + ObjecWX[PointerObjec] / 2);
 					HosokuGY = (int)(ObjecY[PointerObjec] / 1 * 1 + ObjecWY[PointerObjec] / 2 - ObjecTakasa[PointerObjec]);
 				}
-				PointerX = HosokuGX + (HosokuGX - HosokuSX) * (HosokuTime - FUKITYPE_TITLE_GOUKAU) / FUKITYPE_TITLE_GOUKAU;
-				PointerY = HosokuGY + (HosokuGY - HosokuSY) * (HosokuTime - FUKITYPE_TITLE_GOUKAU) / FUKITYPE_TITLE_GOUKAU;
+				PointerX = HosokuGX + (HosokuGX - HosokuSX) * (HosokuTime - 10) / 10;
+				PointerY = HosokuGY + (HosokuGY - HosokuSY) * (HosokuTime - 10) / 10;
 				HosokuTime++;
-				if (HosokuTime > FUKITYPE_TITLE_GOUKAU)
+				if (HosokuTime > 10)
 				{
 					HosokuTime = 0;
 				}

@@ -299,7 +299,7 @@ namespace form
                                                                             if(index != human &&
                                                                                goMeet[index] == -1)
                                                                             {
-                                                                                int weight = FUKITYPE_TITLE_GOUKAU;
+                                                                                int weight = 10;
                                                                                 for(int count = 0; count < weight;
                                                                                     count++)
                                                                                 {
@@ -463,7 +463,7 @@ namespace form
                                                 {
                                                     action = 2;
                                                 }
-                                                if((int)HumanChokin[human] < FUKITYPE_TITLE_GOUKAU +
+                                                if((int)HumanChokin[human] < 10 +
                                                     ZyuminParaNow(HumanZyumin[human], 1) / 3 &&
                                                    Rndm(3) <= 1)
                                                 {
@@ -471,7 +471,7 @@ namespace form
                                                 }
                                                 if(TaikaiZikkoIndex >= 0 &&
                                                    TaikaiPoint[TaikaiZikkoIndex] == 3 &&
-                                                   (int)HumanChokin[human] < FUKITYPE_TITLE_GOUKAU +
+                                                   (int)HumanChokin[human] < 10 +
                                                    ZyuminParaNow(HumanZyumin[human], 1) &&
                                                    Rndm(3) <= 1)
                                                 {
@@ -594,7 +594,7 @@ namespace form
                                                     price = (int)HumanChokin[human];
                                                 }
                                                 HumanTanka[human] = (short)price;
-                                                int roll = Rndm(FUKITYPE_TITLE_GOUKAU);
+                                                int roll = Rndm(10);
                                                 DebugCode = 73424;
                                                 if(TaikaiZikkoIndex >= 0 &&
                                                    TaikaiPoint[TaikaiZikkoIndex] == 6)
@@ -627,7 +627,7 @@ namespace form
                                             HumanTanka[human] =
                                                 JobKyuyo[(int)ZyuminJobIndex[
                                                     (int)HumanZyumin[human]]];
-                                            int roll = Rndm(FUKITYPE_TITLE_GOUKAU);
+                                            int roll = Rndm(10);
                                             if(TaikaiZikkoIndex >= 0 &&
                                                TaikaiPoint[TaikaiZikkoIndex] == 7)
                                             {
@@ -676,7 +676,7 @@ namespace form
                                                 {
                                                     if(HumanHome[human] == targetBill ||
                                                        KentikuMode[(int)BillKentiku[targetBill]] ==
-                                                       FUKITYPE_TITLE_GOUKAU)
+                                                       10)
                                                     {
                                                         flag = 1;
                                                     }
@@ -859,7 +859,7 @@ namespace form
                         }
                         DebugCode = 770;
                         if(HumanMode[human] == 0 && HumanHome[human] >= 0 && BillKouzi[(int)HumanHome[human]] == 0 &&
-                           Rndm(FUKITYPE_TITLE_GOUKAU) == 0)
+                           Rndm(10) == 0)
                         {
                             DebugCode = 771;
                             if(currentBill >= 0 && currentBill == (int)HumanHome[human] &&
@@ -882,7 +882,7 @@ namespace form
                                    (int)KentikuPoint[(int)BillKentiku[(int)HumanHome[human]]] == 3 &&
                                    changed == 0)
                                 {
-                                    if(MawariList[9] > 0 || MawariList[FUKITYPE_TITLE_GOUKAU] > 0 ||
+                                    if(MawariList[9] > 0 || MawariList[10] > 0 ||
                                        MawariList[11] > 0)
                                     {
                                         SimChange((int)HumanHome[human],
@@ -913,7 +913,7 @@ namespace form
                                    15 && (int)ZyuminJobIndex[(int)HumanZyumin[human]] >= 5 &&
                                    changed == 0)
                                 {
-                                    if(MawariList[FUKITYPE_TITLE_GOUKAU] > 0)
+                                    if(MawariList[10] > 0)
                                     {
                                         SimChange((int)HumanHome[human],
                                             (int)KentikuPointIndex[38]);
@@ -1060,7 +1060,7 @@ namespace form
                             if((int)HumanCarIndex[human] > 0)
                             {
                                 arriveDistance = CarSpeed[(int)HumanCarIndex[human]] * 25 /
-                                                 FUKITYPE_TITLE_GOUKAU;
+                                                 10;
                                 if(arriveDistance <= 50)
                                 {
                                     arriveDistance = 50;
@@ -1323,7 +1323,7 @@ namespace form
                                                 (int)HumanBill[human])
                                         {
                                             HumanMode[human] = 0;
-                                            HumanStop[human] = FUKITYPE_TITLE_GOUKAU;
+                                            HumanStop[human] = 10;
                                             if(HumanKigae[human] == 1)
                                             {
                                                 HumanKigae[human] = 0;
@@ -1413,7 +1413,7 @@ namespace form
                                     {
                                         if(SubHumanWalk(human, 0) <= 9)
                                         {
-                                            speed = FUKITYPE_TITLE_GOUKAU;
+                                            speed = 10;
                                         }
                                         else if(SubHumanWalk(human, 0) <= 20)
                                         {
@@ -1459,9 +1459,9 @@ namespace form
                                         {
                                             carSpeed = speed;
                                         }
-                                        if(carSpeed < FUKITYPE_TITLE_GOUKAU)
+                                        if(carSpeed < 10)
                                         {
-                                            carSpeed = FUKITYPE_TITLE_GOUKAU;
+                                            carSpeed = 10;
                                         }
                                         speed = carSpeed;
                                     }
@@ -1659,12 +1659,12 @@ namespace form
                                 (int)ObjecY[(int)HumanObjec[human]], screenX, screenY);
                             HumanDegree[human] = (short)degree;
                             int flyTime             = (int)HumanTime[human];
-                            if(flyTime >= FUKITYPE_TITLE_GOUKAU)
+                            if(flyTime >= 10)
                             {
-                                flyTime = FUKITYPE_TITLE_GOUKAU;
+                                flyTime = 10;
                             }
                             int flySpeed = (int)CarSpeed[(int)HumanCarIndex[human]] * flyTime /
-                                           FUKITYPE_TITLE_GOUKAU;
+                                           10;
                             int flyX = sintbl[(degree + 90 + 360) * 2 / 3 % 240] * flySpeed / 1000;
                             int flyY = costbl[(degree + 90 + 360) * 2 / 3 % 240] * flySpeed / 1000;
                             if(Distan((int)ObjecX[(int)HumanObjec[human]],
@@ -1789,7 +1789,7 @@ namespace form
                     }
                     DebugCode = 836;
                     if((int)HumanMountAnime[human] >= 24 && (int)HumanMountAnime[human] < 28 &&
-                       CarPoint[(int)HumanCarIndex[human]] == FUKITYPE_TITLE_GOUKAU)
+                       CarPoint[(int)HumanCarIndex[human]] == 10)
                     {
                         DebugCode = 838;
                         HumanMountX[human] = ObjecX[(int)HumanObjec[human]];
