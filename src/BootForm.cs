@@ -246,9 +246,9 @@ namespace form
 			{
 				g.DrawImage(GameForm.imgBririlin, 80f, 112f, 100, 67, 80, 7);
 
-				var explorernumber = loadCnt_ * 80 / this.loadMax_;
-				if (explorernumber >= 80) explorernumber = 80;
-                g.DrawImage(GameForm.imgBririlin, 80f, 112f, 100, 74, explorernumber, 7);
+				var barWidth = loadCnt_ * 80 / this.loadMax_;
+				if (barWidth >= 80) barWidth = 80;
+                g.DrawImage(GameForm.imgBririlin, 80f, 112f, 100, 74, barWidth, 7);
 			}
 			if (state_ != 0)
 			{

@@ -301,13 +301,10 @@ namespace form
 		{
 			try
 			{
-				int num = this.siteClickState_;
-				string arg_76_0 = "&channel=" + ThirdPartyPlatform.ChannelId;
-				string arg_8B_0 = "&pid=" + GameDefines.GAME_ID;
-				string arg_B6_0 = "&roleid=" + Singleton<Globals>.Instance.MGameDataManager.MActorData.PlayerID;
-				string arg_E1_0 = "&buttonid=" + 0;
-				string arg_10C_0 = "&isclick=" + num;
-				Http.Connect(cfg.MyConfig.URL_SITECLICK + arg_8B_0 + arg_76_0 + arg_B6_0 + arg_E1_0 + arg_10C_0, null, false);
+				Http.Connect(cfg.MyConfig.URL_SITECLICK + "&pid=" + GameDefines.GAME_ID
+					+ "&channel=" + ThirdPartyPlatform.ChannelId
+					+ "&roleid=" + Singleton<Globals>.Instance.MGameDataManager.MActorData.PlayerID
+					+ "&buttonid=" + 0 + "&isclick=" + this.siteClickState_, null, false);
 			}
 			catch (Exception ex)
 			{
