@@ -9,7 +9,7 @@ namespace form
         // window cursor saved by SaveForm, by window number (ModeForm)
         private static readonly int[][] savedForms_ = new int[128][];
 
-        // construction sprite per BillKouzi stage: row in imgKouzi and height (drawing: GameForm.3.cs)
+        // construction sprite per BillKouzi stage: row in imgKouzi and height (drawing: GameFormDrawMap.cs)
         private static readonly int[] KOUZI_CY_ = { 143, 143, 88, 41, 0 };
         private static readonly int[] KOUZI_WY_ = { 53, 53, 55, 47, 41 };
 

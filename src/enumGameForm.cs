@@ -1,6 +1,6 @@
 namespace form
 {
-    // ModeForm, PointerMode and KentikuMode values named by GameForm.4.cs. MODE_KEY/MODE_SAVE/MODE_KAIGI/MODE_SYOKUIN name
+    // ModeForm, PointerMode and KentikuMode values named by GameFormDrawHud.cs. MODE_KEY/MODE_SAVE/MODE_KAIGI/MODE_SYOKUIN name
     // windows this game does not have: their values are ones ModeForm never takes.
     public enum enumGameForm
     {
