@@ -116,7 +116,7 @@ namespace form
 							{
 								if (HumanEnabled[j] > 0 && HumanHome[j] >= 0 && KentikuMode[BillKentiku[HumanHome[j]]] == 1 && BillKentiku[HumanHome[j]] == List[l])
 								{
-									YatinMax += MapNedan(BillPointX[KaishaPList[KentikuPoint[List[l]]][j]], BillPointY[KaishaPList[KentikuPoint[List[l]]][j]]) * KentikuShort[List[l]][0] / 100;
+									YatinMax += MapNedan(BillPointX[HumanHome[j]], BillPointY[HumanHome[j]]) * KentikuShort[List[l]][0] / 100;
 								}
 							}
 						}
@@ -191,7 +191,7 @@ namespace form
 						}
 						if (Shikin <= 1000)
 						{
-							ClearPoint[0] = Shikin * 5;
+							ClearPoint[0] = Shikin / 2;
 						}
 						else if (Shikin <= 2000)
 						{

@@ -620,8 +620,8 @@ namespace form
                         }
                         i++;
                     }
-                    g.DrawString(carCount * 100 / humanCount + "%", 120f, 174f, 4);
-                    g.DrawString(flyerCount * 100 / humanCount + "%", 204f, 174f, 4);
+                    g.DrawString(carCount * 100 / System.Math.Max(humanCount, 1) + "%", 120f, 174f, 4);
+                    g.DrawString(flyerCount * 100 / System.Math.Max(humanCount, 1) + "%", 204f, 174f, 4);
                     g.SetColor(30, 30, 30);
                     g.DrawString("開催された町おこし", 32f, 198f);
                     need = 0;

@@ -133,6 +133,11 @@ namespace Game.Tests
             Assert.Equal(30, run.ModeForm);
             Assert.Contains("会社地価ランキング TOP10", run.Screen());
             run.ToMap();
+            run.Get("form.GameForm.HumanEnabled")[0] = 0; // the only resident gone
+            run.Menu(2, 1);
+            Assert.Contains("車の普及", run.Do("key RIGHT", "wait 2", "screen"));
+            run.Get("form.GameForm.HumanEnabled")[0] = 1;
+            run.ToMap();
             run.Menu(2, 2);
             Assert.Equal(17, run.ModeForm);
             Assert.Contains("子会社がありません", run.Screen());

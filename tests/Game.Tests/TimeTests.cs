@@ -242,11 +242,23 @@ namespace Game.Tests
         public void AprilBringsTheRentAndTheYearlyChart()
         {
             GameRun run = Town();
+            Build(run, 3, 14, 13);
             BeforeWeek(run, 12, 1);
             run.Do("wait 2");
             int money = I(run, "Shikin");
             string seen = Play(run, 120, 3, 27);
             Assert.Contains("家賃収入", seen);
+            // Each resident pays by the land price of their own home.
+            int rent = 0;
+            for (int h = 0; h < I(run, "HumanMax"); h++)
+            {
+                int home = (int) run.Get(G + "HumanHome")[h], kind = home < 0 ? 0 : (int) run.Get(G + "BillKentiku")[home];
+                if ((int) run.Get(G + "HumanEnabled")[h] > 0 && home >= 0 && (int) run.Get(G + "KentikuMode")[kind] == 1)
+                {
+                    rent += (int) run.Call(G + "MapNedan", (int) run.Get(G + "BillPointX")[home], (int) run.Get(G + "BillPointY")[home]) * (int) run.Get(G + "KentikuShort")[kind][0] / 100;
+                }
+            }
+            Assert.Equal(rent, I(run, "YatinMax"));
             Assert.Contains("年間推移", run.Do("key RIGHT", "wait 2", "screen"));
             Assert.Equal(14, I(run, "StatusX"));
             Assert.Contains("年間推移", run.Do("key LEFT", "wait 2", "screen"));
@@ -363,10 +375,12 @@ namespace Game.Tests
             Assert.True(I(run, "GameEnd") > I(run, "TaikenEnd"));
             run.Set(G + "GameEnd", 40);
             run.Set(G + "TimeDay", 40);
+            run.Set(G + "Shikin", 800);
             BeforeHour(run, 2);
             string seen = Play(run, 40, 3, 25);
             Assert.Contains("クリアポイントの計算が始まります", seen);
             Assert.True(I(run, "ZaibatuClear") > 0);
+            Assert.True((int) run.Get(G + "ClearPoint")[0] < 507); // less than 1,001万 scores
         }
     }
 }
